@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+    [System.Serializable]
+    public class Credit : MonoBehaviour
+    {
+        public void Awake()
+        {
+            int zero = 0;
+            Vector3 _pos = transform.localPosition;
+            _pos.x = zero;
+            transform.localPosition = _pos;
+        }
+
+        public void Update()
+        {
+        }
+
+        public void BtnOk()
+        {
+            gameObject.SetActive(false);
+		    AudioManager.Instance.PlaySE("se1");
+        }
+    }

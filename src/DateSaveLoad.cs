@@ -1,0 +1,262 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class DateSaveLoad : MonoBehaviour
+{
+	public DateSaveLoad() { }
+
+	public virtual void Start() { }
+
+	public virtual void Update() { }
+
+	/// <summary>
+	/// Key i is moji followed by i, for example "score" gives "score0", "score1". Missing keys load
+	/// as 0, 0.0 or an empty string.
+	/// </summary>
+	public static int[] Load_Int(string moji, int max)
+	{
+		int[] array = new int[max];
+		for (int i = 0; i < max; i++)
+			array[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(moji, i));
+
+		return array;
+	}
+
+	public static float[] Load_Float(string moji, int max)
+	{
+		float[] array = new float[max];
+		for (int i = 0; i < max; i++)
+			array[i] = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(moji, i));
+
+		return array;
+	}
+
+	public static string[] Load_String(string moji, int max)
+	{
+		string[] array = new string[max];
+		for (int i = 0; i < max; i++)
+			array[i] = PlayerPrefs.GetString(RuntimeServices.op_Addition(moji, i));
+
+		return array;
+	}
+
+	/// <summary>
+	/// Key for cell i,j is moji, i, "_", j, for example "tbl2_3". The underscore keeps "1_12" and
+	/// "11_2" apart.
+	/// </summary>
+	public static int[,] Load_Int_2jigen(string moji, int gyo, int retu)
+	{
+		int[,] array = (int[,])Array.CreateInstance(typeof(int), new int[]
+		{
+			gyo,
+			retu
+		});
+		for (int i = 0; i < gyo; i++)
+		{
+			for (int j = 0; j < retu; j++)
+				array[i, j] = PlayerPrefs.GetInt(
+								  RuntimeServices.op_Addition(
+									  RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
+																   j
+								  )
+							  );
+		}
+
+		return array;
+	}
+
+	public static float[,] Load_Float_2jigen(string moji, int gyo, int retu)
+	{
+		float[,] array = (float[,])Array.CreateInstance(typeof(float), new int[]
+		{
+			gyo,
+			retu
+		});
+		for (int i = 0; i < gyo; i++)
+		{
+			for (int j = 0; j < retu; j++)
+				array[i, j] = PlayerPrefs.GetFloat(
+								  RuntimeServices.op_Addition(
+									  RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
+																   j
+								  )
+							  );
+		}
+
+		return array;
+	}
+
+	public static string[,] Load_String_2jigen(string moji, int gyo, int retu)
+	{
+		string[,] array = (string[,])Array.CreateInstance(typeof(string), new int[]
+		{
+			gyo,
+			retu
+		});
+		for (int i = 0; i < gyo; i++)
+		{
+			for (int j = 0; j < retu; j++)
+				array[i, j] = PlayerPrefs.GetString(
+								  RuntimeServices.op_Addition(
+									  RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
+																   j
+								  )
+							  );
+		}
+
+		return array;
+	}
+
+	/// <summary>
+	/// Writes only; nothing here calls PlayerPrefs.Save, so the data reaches disk whenever Unity
+	/// next saves.
+	/// </summary>
+	public static void Save_Int(string moji, int[] mydata)
+	{
+		for (int i = 0; i < mydata.Length; i++)
+		{
+			PlayerPrefs.SetInt(
+				RuntimeServices.op_Addition(moji, i),
+								mydata[i]
+			);
+		}
+	}
+
+	public static void Save_Float(string moji, float[] mydata)
+	{
+		for (int i = 0; i < mydata.Length; i++)
+		{
+			PlayerPrefs.SetFloat(
+				RuntimeServices.op_Addition(moji, i),
+								 mydata[i]
+			);
+		}
+	}
+
+	public static void Save_String(string moji, string[] mydata)
+	{
+		for (int i = 0; i < mydata.Length; i++)
+		{
+			PlayerPrefs.SetString(
+				RuntimeServices.op_Addition(moji, i),
+								  mydata[i]
+			);
+		}
+	}
+
+	/// <summary>
+	/// gyo and retu must not exceed the array's sizes, or indexing throws. They must match the
+	/// sizes later passed to Load_Int_2jigen for the data to read back.
+	/// </summary>
+	public static void Save_Int_2jigen(string moji, int[,] mydate, int gyo, int retu)
+	{
+		for (int i = 0; i < gyo; i++)
+		{
+			for (int j = 0; j < retu; j++)
+			{
+				PlayerPrefs.SetInt(
+					RuntimeServices.op_Addition(
+						RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
+												 j
+					),
+									mydate[i, j]
+				);
+			}
+		}
+	}
+
+	public static void Save_Float_2jigen(string moji, float[,] mydate, int gyo, int retu)
+	{
+		for (int i = 0; i < gyo; i++)
+		{
+			for (int j = 0; j < retu; j++)
+			{
+				PlayerPrefs.SetFloat(
+					RuntimeServices.op_Addition(
+						RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
+												 j
+					),
+									 mydate[i, j]
+				);
+			}
+		}
+	}
+
+	public static void Save_String_2jigen(string moji, string[,] mydate, int gyo, int retu)
+	{
+		for (int i = 0; i < gyo; i++)
+		{
+			for (int j = 0; j < retu; j++)
+			{
+				PlayerPrefs.SetString(
+					RuntimeServices.op_Addition(
+						RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
+												 j
+					),
+									  mydate[i, j]
+				);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Returns a zero-filled array without touching PlayerPrefs; moji is not used.
+	/// </summary>
+	public static int[,] Syoki_Int_2jigen(string moji, int gyo, int retu)
+	{
+		int[,] array = (int[,])Array.CreateInstance(typeof(int), new int[]
+		{
+			gyo,
+			retu
+		});
+		for (int i = 0; i < gyo; i++)
+		{
+			for (int j = 0; j < retu; j++) array[i, j] = 0;
+		}
+
+		return array;
+	}
+
+	/// <summary>
+	/// Logs each element as "[i]value" to the Unity console, for debugging.
+	/// </summary>
+	public static void Bild_Int(int[] a)
+	{
+		int num = a.Length;
+		for (int i = 0; i < num; i++)
+			Debug.Log(
+				(object)RuntimeServices.op_Addition(
+					RuntimeServices.op_Addition(RuntimeServices.op_Addition("[", i), "]"),
+													a[i]
+				)
+			);
+	}
+
+	public static void Bild_Float(float[] a)
+	{
+		int num = a.Length;
+		for (int i = 0; i < num; i++)
+			Debug.Log(
+				(object)RuntimeServices.op_Addition(
+					RuntimeServices.op_Addition(RuntimeServices.op_Addition("[", i), "]"),
+													a[i]
+				)
+			);
+	}
+
+	public static void Bild_String(string[] a)
+	{
+		int num = a.Length;
+		for (int i = 0; i < num; i++)
+		{
+			Debug.Log(
+				(object)RuntimeServices.op_Addition(
+					RuntimeServices.op_Addition(RuntimeServices.op_Addition("[", i), "]"),
+													a[i]
+				)
+			);
+		}
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GakunenStartMangaer : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		GakunenStartMangaer self = this;
+		self.tokuikamoku();
+		self.seito_meibo_put();
+		
+		SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM("bgm6");
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	private void tokuikamoku()
+	{
+		// Seven subjects and eight zeros; after shuffling, the loop keeps writing student 0's
+		// slot, so only the last element remains.
+		int[] kamoku = {1,2,3,4,5,6,7,0,0,0,0,0,0,0,0};
+		
+		kamoku = MyFunction.ShuffleIntAry(kamoku);
+		for(int i = 0;i < 15;i++){
+			DateManger.SeitoKihon[0,6] = kamoku[i];
+		}
+	}
+	
+	private void seito_meibo_put()
+	{
+		SeitoMeiboPut meiboPut =((SeitoMeiboPut)this.GetComponent( typeof( SeitoMeiboPut ) ));
+	
+		// The roster must be built first, because the skill pass reads column 6 set there.
+		bool kettei = meiboPut.SeitoMeiboKettei();
+		
+		meiboPut.SeitoKihonSkiru();
+	}
+}

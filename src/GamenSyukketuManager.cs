@@ -1,0 +1,167 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class GamenSyukketuManager : MonoBehaviour
+{
+    private int _seitoMax;
+
+    private GameObject _pageUp;
+
+    private PageUp _pageUpS;
+
+    public GamenSyukketuManager()
+    {
+        // Fifteen rows; it must match the number of Meibo children and the Btn0 to Btn14 handlers.
+        _seitoMax = 15;
+    }
+
+    public virtual void Awake()
+    {
+        int x = 0;
+        var position = transform.localPosition;
+        position.x = x;
+        transform.localPosition = position;
+        _pageUp = transform.Find("PageUp").gameObject;
+        _pageUpS = (PageUp) transform.Find("PageUp").GetComponent(typeof(PageUp));
+        // The detail page starts hidden and is only shown when a student's row is pressed.
+        _pageUp.SetActive(false);
+    }
+
+    public virtual void Start()
+    {
+        GamenSyukketuManager self = this;
+        self.meiboSet();
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// Fills the roll rows "Ichiran/Meibo0" to "Meibo14" from the first _seitoMax students in
+    /// SeitoKihon.
+    /// </summary>
+    private void meiboSet()
+    {
+        for (int i = 0; i < _seitoMax; i++)
+        {
+            UILabel label = (UILabel) transform
+                .Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ichiran/Meibo", i), "/Name"))
+                .GetComponent(typeof(UILabel));
+            // Seat numbers shown to the player start at 1 while row indices start at 0.
+            int num = i + 1;
+            UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                RuntimeServices.op_Addition(SeitoLoadDate.Sei[DateManger.SeitoKihon[i, 1]], "///"), i), "番号"));
+            // SeitoKihon column 1 indexes the family-name list and column 2 the given-name list.
+            string sei = SeitoLoadDate.Sei[DateManger.SeitoKihon[i, 1]];
+            string mei = SeitoLoadDate.Mei[DateManger.SeitoKihon[i, 2]];
+            // The label shows the seat number, a blank line, then family and given names separated
+            // by a space.
+            label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("出席番号", num),
+                    "\n\n"), sei), " "), mei);
+        }
+    }
+
+    /// <summary>
+    /// The detail page is activated before PutNakami fills it for student n, a 0-based row index
+    /// matching meiboSet.
+    /// </summary>
+    private void btn_put(int n)
+    {
+        _pageUp.SetActive(true);
+        _pageUpS.PutNakami(n);
+    }
+
+    public virtual void Btn0()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(0);
+    }
+
+    public virtual void Btn1()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(1);
+    }
+
+    public virtual void Btn2()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(2);
+    }
+
+    public virtual void Btn3()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(3);
+    }
+
+    public virtual void Btn4()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(4);
+    }
+
+    public virtual void Btn5()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(5);
+    }
+
+    public virtual void Btn6()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(6);
+    }
+
+    public virtual void Btn7()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(7);
+    }
+
+    public virtual void Btn8()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(8);
+    }
+
+    public virtual void Btn9()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(9);
+    }
+
+    public virtual void Btn10()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(10);
+    }
+
+    public virtual void Btn11()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(11);
+    }
+
+    public virtual void Btn12()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(12);
+    }
+
+    public virtual void Btn13()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(13);
+    }
+
+    public virtual void Btn14()
+    {
+        GamenSyukketuManager self = this;
+        self.btn_put(14);
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Kasanari : MonoBehaviour
+{
+	public Kasanari()
+	{
+		_kisoZ = 5f;
+		_haba = 0.01f;
+		_bigY = 5f;
+	}
+
+	private float _kisoZ;
+
+	private float _haba;
+
+	private float _bigY;
+
+	public virtual void Start()
+	{
+		Kasanari self_ = this;
+		self_.changeZ();
+	}
+
+	public virtual void Update() { }
+
+	/// <summary>
+	/// Derives z from local y so that objects with higher y get larger z. For example, y 0 gives 5
+	/// + 5 × 0.01 = 5.05. Runs only in Start, so later moves keep the old z.
+	/// </summary>
+	private void changeZ()
+	{
+		float y = ((Component)this).transform.localPosition.y;
+		float num = _kisoZ + (y + _bigY)
+							  * _haba;
+		float z = num;
+		Vector3 localPosition = ((Component)this).transform.localPosition;
+		float num2;
+		localPosition.z = num2 = z;
+		Vector3 localPosition2;
+		((Component)this).transform.localPosition = localPosition2 = localPosition;
+	}
+}

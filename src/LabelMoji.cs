@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LabelMoji : MonoBehaviour
+{
+	public int nam = default(int);
+
+	public LabelMoji() { }
+
+	/// <summary>
+	/// Text comes from TextManger.Word using the number set in the inspector, not from Language.
+	/// </summary>
+	public virtual void Start()
+	{
+		UILabel uILabel = (UILabel)((Component)this).GetComponent(typeof(UILabel));
+		uILabel.text = TextManger.Word(nam);
+	}
+}

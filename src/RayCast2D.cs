@@ -1,0 +1,39 @@
+using UnityEngine;
+
+[System.Serializable]
+public class RayCast2D : MonoBehaviour {
+   
+    public virtual void Start() {
+    }
+    
+    public virtual void Update() {
+        var o = this;
+        // GetTouch(0) with no touch present throws, so this runs only while a finger is down.
+        if (Input.GetTouch(0).phase == TouchPhase.Began) {
+            o.RayHit();
+        }
+        if (Input.GetTouch(0).phase == TouchPhase.Moved) {
+            o.RayHit();
+        }
+        if (Input.GetTouch(0).phase == TouchPhase.Ended) {
+            o.RayHit();
+        }
+    }
+    
+    private void RayHit() {
+        // Reads the mouse position, which Unity also sets from the first touch on mobile.
+        Vector2 o = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        var y = Physics2D.OverlapPoint(o);
+        var i = (bool)y;
+        if (i) {
+            // Casting downward from the touched point finds the first collider beneath it, usually
+            // the one overlapped.
+            var a = Physics2D.Raycast(o, -Vector2.up);
+            if ((bool)a) {
+                a.collider.gameObject.SendMessage("ApplyDamage", SendMessageOptions.DontRequireReceiver);
+            } else {
+            }
+        } else {
+        }
+    }
+}
