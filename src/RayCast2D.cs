@@ -8,7 +8,10 @@ public class RayCast2D : MonoBehaviour {
     
     public virtual void Update() {
         var o = this;
-        // GetTouch(0) with no touch present throws, so this runs only while a finger is down.
+        // GetTouch(0) with no touch present throws, so this returns first while no finger is down.
+        if (Input.touchCount == 0) {
+            return;
+        }
         if (Input.GetTouch(0).phase == TouchPhase.Began) {
             o.RayHit();
         }
