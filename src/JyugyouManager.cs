@@ -132,6 +132,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
             itemLoadKeikaSet();
             _move = true;
             BtnManager.BtnOnOff = true;
+            _kyoshituHaikei.Syoki();
             senseiPut();
             _btn_Jyugyou.JyugyouBtnSet();
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -55,6 +56,34 @@ public static class Play
 		Click("TaitolManager", "BtnStart");
 		Frames(1.5f);
 	}
+
+	/// <summary>The lesson button, a subject and BtnOk, as a player starts a lesson.</summary>
+	public static void Lesson(int subject)
+	{
+		Click("BtnJyugyou", "BtnJyugyou");
+		Click("GamenSelectManager", "Btn" + subject);
+		Click("GamenSelectManager", "BtnOk");
+	}
+
+	/// <summary>Moves the saved lesson clock back, as if that many seconds passed while the game was closed.</summary>
+	public static void Rewind(int seconds)
+	{
+		string[] keys = new string[16];
+		keys[15] = "jyugyouStartTime";
+		for (int i = 0; i < 15; i++) keys[i] = "chkNowTime" + i;
+		foreach (string key in keys) PlayerPrefs.SetString(key, (long.Parse(PlayerPrefs.GetString(key)) - seconds * 10000000L).ToString());
+	}
+
+	public static int Count(string name) { return Player.Live().Count(g => g.name == name); }
+
+	public static object Ugoki(int pupil)
+	{
+		return Get<Animator>("Seito_" + pupil + "/" + GameObject.Find("Seito_" + pupil).transform.Find(Prefab(pupil)).name).Parameters["Ugoki"];
+	}
+
+	private static string Prefab(int pupil) { return (DateManger.JyugyouNow[1] == 2 || DateManger.JyugyouNow[1] == 3 ? "S1_" : "K1_") + Kinds[DateManger.SeitoKihon[pupil, 0] - 1] + "(Clone)"; }
+
+	public static readonly string[] Kinds = { "Hutuu", "Huryou", "Gariben", "Tyuuni", "Mattyo", "Narusisu", "Saike" };
 
 	public static void Load(string scene)
 	{
