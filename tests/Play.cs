@@ -76,14 +76,12 @@ public static class Play
 
 	public static int Count(string name) { return Player.Live().Count(g => g.name == name); }
 
+	/// <summary>The Ugoki value of the pupil's figure.</summary>
 	public static object Ugoki(int pupil)
 	{
-		return Get<Animator>("Seito_" + pupil + "/" + GameObject.Find("Seito_" + pupil).transform.Find(Prefab(pupil)).name).Parameters["Ugoki"];
+		GameObject figure = Player.Live().First(g => g.transform.parent != null && g.transform.parent.name == "Seito_" + pupil && g.GetComponent(typeof(Animator)) != null);
+		return ((Animator)figure.GetComponent(typeof(Animator))).Parameters["Ugoki"];
 	}
-
-	private static string Prefab(int pupil) { return (DateManger.JyugyouNow[1] == 2 || DateManger.JyugyouNow[1] == 3 ? "S1_" : "K1_") + Kinds[DateManger.SeitoKihon[pupil, 0] - 1] + "(Clone)"; }
-
-	public static readonly string[] Kinds = { "Hutuu", "Huryou", "Gariben", "Tyuuni", "Mattyo", "Narusisu", "Saike" };
 
 	public static void Load(string scene)
 	{
