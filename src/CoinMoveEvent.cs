@@ -48,6 +48,9 @@ public class CoinMoveEvent : MonoBehaviour {
 	}
 
 	public void  ApplyDamage (){
+		// A coin already flying was paid when its flight started, so a second tap or CoinDestroy
+		// pays it no more.
+		if (_target != Vector3.zero) return;
 		// Money is added when the flight starts; CoinEnd at arrival gets the same amount again.
 		DateManger.SenseiDate[5] = DateManger.SenseiDate[5]  + _money;
 		
@@ -66,8 +69,9 @@ public class CoinMoveEvent : MonoBehaviour {
 			transform.localPosition = Vector3.MoveTowards(transform.localPosition, _target, _speed * Time.deltaTime);
 			float distance = Vector3.Distance(transform.localPosition, _target);
 			if (0.01f > distance) {
-				// Clearing the target stops a second arrival callback on the next frame.
-				_target = Vector3.zero;
+				// The target stays set and the coin is destroyed, even when CoinDestroy has taken it off
+				// the list, so jidou never collects and pays it again.
+				Destroy(gameObject);
 				MoneyManager moneyManager = (MoneyManager)GameObject.Find("MoneyManager").GetComponent(typeof(MoneyManager));
 				moneyManager.CoinEnd(_money);
 				
