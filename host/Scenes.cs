@@ -183,8 +183,9 @@ public static class Scenes
 		manager.Hai1 = new Sprite("Hai1");
 		manager.Hai2 = new Sprite("Hai2");
 		manager.Hai3 = new Sprite("Hai3");
-		Labels(Obj("ButtonOsu", null), "Label");
-		Obj("ButtonEnd", null);
+		// The two buttons send their message to EventManager, so they hang under it.
+		Labels(Obj("ButtonOsu", manager.gameObject), "Label");
+		Obj("ButtonEnd", manager.gameObject);
 		GameObject jibun = Labels(Obj("KurasuJibun", null), "PointLabel", "SukiruLabel");
 		Obj("BarRed", Obj("PreBar", jibun, typeof(BarMove)));
 		At(Sprites(jibun, "Sprite").transform.Find("Sprite").gameObject, 150, 0);

@@ -21,7 +21,7 @@ public class EventTests
 		HashSet<GameObject> coins = new HashSet<GameObject>();
 		for (int frame = 0; frame < 30 * 300 && GameObject.Find("ButtonEnd") == null; frame++)
 		{
-			if (GameObject.Find("ButtonOsu") != null) Play.Click("EventManager", "Btn_Osu");
+			if (GameObject.Find("ButtonOsu") != null) Play.Click("ButtonOsu", "Btn_Osu");
 			Player.Frame(1 / 30f);
 			foreach (GameObject coin in Player.Live().Where(g => g.name == "CoinEvent(Clone)")) coins.Add(coin);
 			string rank = Play.Label("Rank");
@@ -43,7 +43,7 @@ public class EventTests
 		HashSet<GameObject> coins = Fight(ranks);
 		Assert.Equal(new[] { "現在の順位：4位", "現在の順位：3位", "現在の順位：2位", "現在の順位：1位" }, ranks);
 		Assert.Contains("Audio se11", Player.Log);
-		Play.Click("EventManager", "Btn_End");
+		Play.Click("ButtonEnd", "Btn_End");
 		Play.Frames(2);
 		Assert.Contains("LoadLevel Jyugyou", Player.Log);
 		Assert.Equal(2, PlayerPrefs.GetInt("jyugyouNow5"));
@@ -65,7 +65,7 @@ public class EventTests
 		Assert.Equal("0/75", Play.Label("KurasuJibun/PointLabel"));
 		Assert.Contains("Audio se9", Player.Log);
 		Assert.Equal(2, coins.Count);
-		Play.Click("EventManager", "Btn_End");
+		Play.Click("ButtonEnd", "Btn_End");
 		Play.Frames(2);
 		Assert.Equal(3, PlayerPrefs.GetInt("jyugyouNow5"));
 		Assert.Equal(20, PlayerPrefs.GetInt("senseiDate5"));

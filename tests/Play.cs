@@ -83,6 +83,22 @@ public static class Play
 		return ((Animator)figure.GetComponent(typeof(Animator))).Parameters["Ugoki"];
 	}
 
+	/// <summary>Builds and loads a scene of the test's own, with the objects a scene would place.</summary>
+	public static void Build(Action build)
+	{
+		Player.Scene("Parts", build);
+		Load("Parts");
+		Player.Frame(0);
+	}
+
+	/// <summary>A finger x, y world units from the middle of the screen in the given phase, for one frame.</summary>
+	public static void Finger(float x, float y, TouchPhase phase, float dt = 1 / 30f)
+	{
+		Player.Touch(Camera.main.WorldToScreenPoint(Camera.main.transform.position + new Vector3(x, y, 0)), phase);
+		Player.Frame(dt);
+		if (phase == TouchPhase.Ended) Player.Touches.Clear();
+	}
+
 	public static void Load(string scene)
 	{
 		Application.LoadLevel(scene);
