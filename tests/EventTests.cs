@@ -65,6 +65,9 @@ public class EventTests
 		Assert.Equal("0/75", Play.Label("KurasuJibun/PointLabel"));
 		Assert.Contains("Audio se9", Player.Log);
 		Assert.Equal(2, coins.Count);
+		// ButtonEnd while the coins fly after ten seconds untouched: each is paid once.
+		while (!Player.Live().Any(g => g.name == "CoinEvent(Clone)" && ((Animator)g.GetComponent(typeof(Animator))).Parameters.Count > 0)) Player.Frame(1 / 30f);
+		Assert.Equal(20, DateManger.SenseiDate[5]);
 		Play.Click("ButtonEnd", "Btn_End");
 		Play.Frames(2);
 		Assert.Equal(3, PlayerPrefs.GetInt("jyugyouNow5"));
