@@ -153,9 +153,7 @@ namespace UnityEngine
 		/// <summary>Finds the method, public or private, in the class or a base class, and calls it; an exception is printed.</summary>
 		internal static bool Call(Component c, string method)
 		{
-			MethodInfo m = null;
-			for (Type t = c.GetType(); t != null && m == null; t = t.BaseType)
-				m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+			MethodInfo m = Method(c.GetType(), method);
 			if (m == null) return false;
 			try
 			{
@@ -171,7 +169,16 @@ namespace UnityEngine
 		/// <summary>True when a component of the object has the method.</summary>
 		public static bool Receives(GameObject go, string method)
 		{
-			return go.components.Any(c => c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null);
+			return go.components.Any(c => Method(c.GetType(), method) != null);
+		}
+
+		/// <summary>The method without parameters, public or private, of the class or a base class.</summary>
+		private static MethodInfo Method(Type type, string method)
+		{
+			MethodInfo m = null;
+			for (Type t = type; t != null && m == null; t = t.BaseType)
+				m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+			return m;
 		}
 
 		internal static void Invoke(MonoBehaviour target, string method, float time)
