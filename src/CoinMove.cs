@@ -39,6 +39,8 @@ public class CoinMove : MonoBehaviour
 
     public void ApplyDamage()
     {
+        // A coin already flying was paid when its flight started, so a second tap pays it no more.
+        if (_target != Vector3.zero) return;
 
         // The money is credited when collection starts, not when the coin arrives.
         // MoneyManager.CoinEnd is also told the amount on arrival.

@@ -391,6 +391,7 @@ public class GameEndManager : MonoBehaviour
 	public virtual void BtnSkip()
 	{
 		DateManger.SenseiDate[0] = 0;
+		DateManger.SenseiDateSave();
 
 		DateManger dateManger = ((DateManger)GameObject.Find("RootManager").GetComponent( typeof( DateManger ) ));
 		dateManger.ScreenCng(1);

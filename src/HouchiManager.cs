@@ -78,11 +78,11 @@ public class HouchiManager : MonoBehaviour {
 
 		if (_keikaTimeCnt >= _keikaTimeMax) {
 			if (_objCnt < _objMax) {// 配置してなかったら配置
-				shadowof_this.objPlus();
 				// 消費した時間分開始時間をズラす ( - keikaTimeMax)
 				long time;
 				time = _keikaTimeMax * 10000000L;
 				_timeMae = _timeMae + time;
+				shadowof_this.objPlus();
 				_keikaTimeCnt = (keikaTimeMill - _timeMae) / 10000000;// Ticks / 10000000 = 秒
 				
 			} else {// 最大だったら開始時間を現在の時間にする

@@ -54,6 +54,20 @@ public class GameEndTests
 		Play.Clean();
 	}
 
+	[Fact]
+	public void AfterTheGraduationTheNextStartOpensOnTheTitleAndTheClassGraduatesOnce()
+	{
+		int[] none = new int[8];
+		ToGraduation(none, none, none);
+		Play.Click("GameEndManager/BtnSkip", "BtnSkip");
+		Play.Restart();
+		Play.Load("Loding");
+		Play.Frames(2);
+		Assert.Contains("LoadLevel GakunenStart", Player.Log);
+		Assert.Equal(15, DateManger.Zukan1Date[0]);
+		Play.Clean();
+	}
+
 	/// <summary>The career of pupils with these skills (all 15 alike), from the rule tables.</summary>
 	private static int Career(params int[] skills)
 	{

@@ -51,6 +51,22 @@ public class LessonTests
 	}
 
 	[Fact]
+	public void ACoinTappedAgainWhileFlyingIsPaidOnce()
+	{
+		Play.NewGame();
+		Play.Lesson(1);
+		Play.Restart();
+		Play.Rewind(100);
+		Play.Load("Loding");
+		Play.Frames(2);
+		int before = DateManger.SenseiDate[5];
+		Play.Tap("Coin(Clone)");
+		Play.Tap("Coin(Clone)");
+		Assert.Equal(before + 10, DateManger.SenseiDate[5]);
+		Play.Clean();
+	}
+
+	[Fact]
 	public void ATappedWaitingPupilGainsAndAMissedOneLosesOnItsNextTurn()
 	{
 		Play.NewGame();

@@ -14,6 +14,12 @@ public class IdleItemTests
 		Play.Start();
 		PlayerPrefs.SetString("dateTime", (DateTime.Now.Ticks - seconds * 10000000L).ToString());
 		DateSaveLoad.Save_Int("NamOBJ", slots.Length == 0 ? new int[5] : slots);
+		return Open();
+	}
+
+	/// <summary>Opens the idle items from the save; gives the items placed.</summary>
+	private static int Open()
+	{
 		GameObject item1 = null, item2 = null;
 		Player.Asset("Item1", () => item1 = Box(Obj("Item1", null, typeof(BoxCollider2D)), 1, 1));
 		Player.Asset("Item2", () => item2 = Box(Obj("Item2", null, typeof(BoxCollider2D)), 1, 1));
@@ -51,6 +57,18 @@ public class IdleItemTests
 		Play.Tap(item.transform.parent.name + "/" + item.name);
 		Assert.Equal(3, Items());
 		Assert.Equal(0, DateSaveLoad.Load_Int("NamOBJ", 5)[slot]);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void AnItemThatCameWhileOpenIsNotGivenAgainByTheNextStart()
+	{
+		Away(0);
+		typeof(HouchiManager).GetField("_timeMae", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(manager, DateTime.Now.Ticks - 9 * 10000000L);
+		Player.Frame(0.1f);
+		Assert.Equal(1, Items());
+		Play.Restart();
+		Assert.Equal(1, Open());
 		Play.Clean();
 	}
 
