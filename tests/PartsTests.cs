@@ -35,6 +35,12 @@ public class IdleItemTests
 
 	private static int Items() { return Play.Count("Item1(Clone)") + Play.Count("Item2(Clone)"); }
 
+	/// <summary>Sets the running timer's start that many seconds back.</summary>
+	private static void Started(int seconds)
+	{
+		typeof(HouchiManager).GetField("_timeMae", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(manager, DateTime.Now.Ticks - seconds * 10000000L);
+	}
+
 	/// <summary>Seconds counted toward the next item.</summary>
 	private static long Carry() { return (DateTime.Now.Ticks - long.Parse(PlayerPrefs.GetString("dateTime"))) / 10000000L; }
 
@@ -47,7 +53,7 @@ public class IdleItemTests
 		Assert.Equal(3, saved.Count(kind => kind == 1 || kind == 2));
 		Assert.Equal(2, saved.Count(kind => kind == 0));
 
-		typeof(HouchiManager).GetField("_timeMae", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(manager, DateTime.Now.Ticks - 5 * 10000000L);
+		Started(5);
 		Player.Frame(0.1f);
 		Assert.Equal(4, Items());
 		Assert.Equal(4, DateSaveLoad.Load_Int("NamOBJ", 5).Count(kind => kind != 0));
@@ -64,7 +70,7 @@ public class IdleItemTests
 	public void AnItemThatCameWhileOpenIsNotGivenAgainByTheNextStart()
 	{
 		Away(0);
-		typeof(HouchiManager).GetField("_timeMae", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(manager, DateTime.Now.Ticks - 9 * 10000000L);
+		Started(9);
 		Player.Frame(0.1f);
 		Assert.Equal(1, Items());
 		Play.Restart();
