@@ -81,8 +81,8 @@ public class BtnManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Toggles the attendance panel. Opening it takes the shared lock and closing it gives the lock
-    /// back, so this button works even while the lock is held.
+    /// Toggles the attendance panel. Opening it needs the shared lock free and takes it, like the
+    /// other menu buttons; closing it gives the lock back.
     /// </summary>
     public void BtnSyukketu()
     {
@@ -91,7 +91,7 @@ public class BtnManager : MonoBehaviour
             _btnSyukketu = false;
             BtnOnOff = true;
         }
-        else
+        else if (BtnOnOff)
         {
             _btnSyukketu = true;
             BtnOnOff = false;

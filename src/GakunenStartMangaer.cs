@@ -18,13 +18,12 @@ public class GakunenStartMangaer : MonoBehaviour
 	
 	private void tokuikamoku()
 	{
-		// Seven subjects and eight zeros; after shuffling, the loop keeps writing student 0's
-		// slot, so only the last element remains.
+		// Seven subjects and eight zeros; after shuffling, each student gets one of them.
 		int[] kamoku = {1,2,3,4,5,6,7,0,0,0,0,0,0,0,0};
 		
 		kamoku = MyFunction.ShuffleIntAry(kamoku);
 		for(int i = 0;i < 15;i++){
-			DateManger.SeitoKihon[0,6] = kamoku[i];
+			DateManger.SeitoKihon[i,6] = kamoku[i];
 		}
 	}
 	

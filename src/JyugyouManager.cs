@@ -556,6 +556,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
             {
                 _jyugyouStartTime = nowTicks;
                 _timeBar.SetCnt((float)_jyugyouEndTime);
+                keika = 0;
             }
             _timeBar.SetCnt((float)keika);
         }

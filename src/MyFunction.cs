@@ -36,8 +36,8 @@ public class MyFunction {
         // slot is visited once.
         while (i-- != 0) {
             uint y;
-            // Float Range excludes the upper bound, so truncating keeps y within 0..i.
-            y = (uint)Random.Range(0f, (float)(i + 1L));
+            // Int Range excludes the upper bound, so y stays within 0..i.
+            y = (uint)Random.Range(0, (int)(i + 1L));
             var a = n[(int)i];
             n[(int)i] = n[(int)y];
             n[(int)y] = a;

@@ -193,7 +193,10 @@ public class ZukanLanguage : MonoBehaviour {
 		case 43:name = ItemName43[_ward];break;
 		case 44:name = ItemName44[_ward];break;
 		case 45:name = ItemName45[_ward];break;
-		// Ids without a case in this switch fall to the default.
+		case 46:name = ItemName46[_ward];break;
+		case 47:name = ItemName47[_ward];break;
+		case 48:name = ItemName48[_ward];break;
+		case 49:name = ItemName49[_ward];break;
 		case 50:name = ItemName50[_ward];break;
 		default:name = "null?";break;
 		}
@@ -258,7 +261,10 @@ public class ZukanLanguage : MonoBehaviour {
 		case 43:setumei = ItemSetumei43[_ward];break;
 		case 44:setumei = ItemSetumei44[_ward];break;
 		case 45:setumei = ItemSetumei45[_ward];break;
-		// Ids without a case in this switch fall to the default.
+		case 46:setumei = ItemSetumei46[_ward];break;
+		case 47:setumei = ItemSetumei47[_ward];break;
+		case 48:setumei = ItemSetumei48[_ward];break;
+		case 49:setumei = ItemSetumei49[_ward];break;
 		case 50:setumei = ItemSetumei50[_ward];break;
 		default:setumei = "null?";break;
 		}

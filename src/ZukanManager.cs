@@ -42,9 +42,9 @@ public class ZukanManager : MonoBehaviour {
 		_itemPageMax = DateManger.Zukan1PageMax;
 		_itemCntMax = DateManger.Zukan1itemCntMax;
 		
-		// This is integer division, so Floor gets a value that is already truncated. For example,
-		// 27 entries at 9 per page give 3 pages.
-		_pageMax = (int)Mathf.Floor(_itemCntMax/_itemPageMax);
+		// Integer division rounded up, so a last part-filled page counts. For example, 27 entries
+		// at 9 per page give 3 pages and 28 give 4.
+		_pageMax = (int)Mathf.Floor((_itemCntMax + _itemPageMax - 1)/_itemPageMax);
 		
 		// One slot object per position on a page. The children must be named Item0..Item(n-1)
 		// under ItemGloop.

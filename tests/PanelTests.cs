@@ -195,6 +195,20 @@ public class PanelTests
 		Assert.Equal("18/18", Play.Label("ItemUpManager/TextPage"));
 		Assert.Null(GameObject.Find("ItemUpManager/BtnRight"));
 		Play.Clean();
+
+		// Two entries past the full pages get a third page of their own.
+		Play.NewGame();
+		DateManger.Zukan1itemCntMax = 20;
+		DateManger.Zukan1Date = new int[20];
+		DateManger.Zukan1New = new int[20];
+		Play.Click("BtnManager", "BtnSotuaru");
+		Assert.Equal("1/3", Play.Label("ZukanManager/TextPage"));
+		Play.Click("ZukanManager/BtnRight", "BtnR");
+		Play.Click("ZukanManager/BtnRight", "BtnR");
+		Assert.Equal("3/3", Play.Label("ZukanManager/TextPage"));
+		Assert.Equal("Item19", Play.Sprite("Item1/ItemSprite"));
+		Assert.Null(GameObject.Find("Item2"));
+		Play.Clean();
 	}
 
 	private static bool ReviewAskedAtTheNextStart()
