@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -19,7 +18,7 @@ public class DateSaveLoad : MonoBehaviour
 	{
 		int[] array = new int[max];
 		for (int i = 0; i < max; i++)
-			array[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(moji, i));
+			array[i] = PlayerPrefs.GetInt(moji + i);
 
 		return array;
 	}
@@ -28,7 +27,7 @@ public class DateSaveLoad : MonoBehaviour
 	{
 		float[] array = new float[max];
 		for (int i = 0; i < max; i++)
-			array[i] = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(moji, i));
+			array[i] = PlayerPrefs.GetFloat(moji + i);
 
 		return array;
 	}
@@ -37,7 +36,7 @@ public class DateSaveLoad : MonoBehaviour
 	{
 		string[] array = new string[max];
 		for (int i = 0; i < max; i++)
-			array[i] = PlayerPrefs.GetString(RuntimeServices.op_Addition(moji, i));
+			array[i] = PlayerPrefs.GetString(moji + i);
 
 		return array;
 	}
@@ -56,12 +55,7 @@ public class DateSaveLoad : MonoBehaviour
 		for (int i = 0; i < gyo; i++)
 		{
 			for (int j = 0; j < retu; j++)
-				array[i, j] = PlayerPrefs.GetInt(
-								  RuntimeServices.op_Addition(
-									  RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
-																   j
-								  )
-							  );
+				array[i, j] = PlayerPrefs.GetInt(moji + i + "_" + j);
 		}
 
 		return array;
@@ -77,12 +71,7 @@ public class DateSaveLoad : MonoBehaviour
 		for (int i = 0; i < gyo; i++)
 		{
 			for (int j = 0; j < retu; j++)
-				array[i, j] = PlayerPrefs.GetFloat(
-								  RuntimeServices.op_Addition(
-									  RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
-																   j
-								  )
-							  );
+				array[i, j] = PlayerPrefs.GetFloat(moji + i + "_" + j);
 		}
 
 		return array;
@@ -98,12 +87,7 @@ public class DateSaveLoad : MonoBehaviour
 		for (int i = 0; i < gyo; i++)
 		{
 			for (int j = 0; j < retu; j++)
-				array[i, j] = PlayerPrefs.GetString(
-								  RuntimeServices.op_Addition(
-									  RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
-																   j
-								  )
-							  );
+				array[i, j] = PlayerPrefs.GetString(moji + i + "_" + j);
 		}
 
 		return array;
@@ -117,10 +101,7 @@ public class DateSaveLoad : MonoBehaviour
 	{
 		for (int i = 0; i < mydata.Length; i++)
 		{
-			PlayerPrefs.SetInt(
-				RuntimeServices.op_Addition(moji, i),
-								mydata[i]
-			);
+			PlayerPrefs.SetInt(moji + i, mydata[i]);
 		}
 	}
 
@@ -128,10 +109,7 @@ public class DateSaveLoad : MonoBehaviour
 	{
 		for (int i = 0; i < mydata.Length; i++)
 		{
-			PlayerPrefs.SetFloat(
-				RuntimeServices.op_Addition(moji, i),
-								 mydata[i]
-			);
+			PlayerPrefs.SetFloat(moji + i, mydata[i]);
 		}
 	}
 
@@ -139,10 +117,7 @@ public class DateSaveLoad : MonoBehaviour
 	{
 		for (int i = 0; i < mydata.Length; i++)
 		{
-			PlayerPrefs.SetString(
-				RuntimeServices.op_Addition(moji, i),
-								  mydata[i]
-			);
+			PlayerPrefs.SetString(moji + i, mydata[i]);
 		}
 	}
 
@@ -156,13 +131,7 @@ public class DateSaveLoad : MonoBehaviour
 		{
 			for (int j = 0; j < retu; j++)
 			{
-				PlayerPrefs.SetInt(
-					RuntimeServices.op_Addition(
-						RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
-												 j
-					),
-									mydate[i, j]
-				);
+				PlayerPrefs.SetInt(moji + i + "_" + j, mydate[i, j]);
 			}
 		}
 	}
@@ -173,13 +142,7 @@ public class DateSaveLoad : MonoBehaviour
 		{
 			for (int j = 0; j < retu; j++)
 			{
-				PlayerPrefs.SetFloat(
-					RuntimeServices.op_Addition(
-						RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
-												 j
-					),
-									 mydate[i, j]
-				);
+				PlayerPrefs.SetFloat(moji + i + "_" + j, mydate[i, j]);
 			}
 		}
 	}
@@ -190,13 +153,7 @@ public class DateSaveLoad : MonoBehaviour
 		{
 			for (int j = 0; j < retu; j++)
 			{
-				PlayerPrefs.SetString(
-					RuntimeServices.op_Addition(
-						RuntimeServices.op_Addition(RuntimeServices.op_Addition(moji, i), "_"),
-												 j
-					),
-									  mydate[i, j]
-				);
+				PlayerPrefs.SetString(moji + i + "_" + j, mydate[i, j]);
 			}
 		}
 	}
@@ -226,24 +183,14 @@ public class DateSaveLoad : MonoBehaviour
 	{
 		int num = a.Length;
 		for (int i = 0; i < num; i++)
-			Debug.Log(
-				(object)RuntimeServices.op_Addition(
-					RuntimeServices.op_Addition(RuntimeServices.op_Addition("[", i), "]"),
-													a[i]
-				)
-			);
+			Debug.Log("[" + i + "]" + a[i]);
 	}
 
 	public static void Bild_Float(float[] a)
 	{
 		int num = a.Length;
 		for (int i = 0; i < num; i++)
-			Debug.Log(
-				(object)RuntimeServices.op_Addition(
-					RuntimeServices.op_Addition(RuntimeServices.op_Addition("[", i), "]"),
-													a[i]
-				)
-			);
+			Debug.Log("[" + i + "]" + a[i]);
 	}
 
 	public static void Bild_String(string[] a)
@@ -251,12 +198,7 @@ public class DateSaveLoad : MonoBehaviour
 		int num = a.Length;
 		for (int i = 0; i < num; i++)
 		{
-			Debug.Log(
-				(object)RuntimeServices.op_Addition(
-					RuntimeServices.op_Addition(RuntimeServices.op_Addition("[", i), "]"),
-													a[i]
-				)
-			);
+			Debug.Log("[" + i + "]" + a[i]);
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -60,13 +59,13 @@ public class GamenSukiruUpMangaer : MonoBehaviour
         for (index = 1; index <= 7; index++)
         {
             _btnSprite[index] = (UISprite) transform
-                .Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Sukiru", index), "/Background"))
+                .Find("Sukiru" + index + "/Background")
                 .GetComponent(typeof(UISprite));
             _kakaku[index] = (UILabel) transform
-                .Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Sukiru", index), "/LabelKakaku"))
+                .Find("Sukiru" + index + "/LabelKakaku")
                 .GetComponent(typeof(UILabel));
             _lv[index] = (UILabel) transform
-                .Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Sukiru", index), "/LabelLV"))
+                .Find("Sukiru" + index + "/LabelLV")
                 .GetComponent(typeof(UILabel));
         }
     }
@@ -101,21 +100,21 @@ public class GamenSukiruUpMangaer : MonoBehaviour
         {
             _nedan[i] = _nedan0[i];
             text = MyFunction.Comma(_nedan0[i]);
-            _kakaku[i].text = RuntimeServices.op_Addition(text, Language.Gengo(72));
+            _kakaku[i].text = text + Language.Gengo(72);
             _lv[i].text = "LV:☆☆☆";
         }
         else if (num == 1)
         {
             _nedan[i] = _nedan1[i];
             text = MyFunction.Comma(_nedan1[i]);
-            _kakaku[i].text = RuntimeServices.op_Addition(text, Language.Gengo(72));
+            _kakaku[i].text = text + Language.Gengo(72);
             _lv[i].text = "LV:★☆☆";
         }
         else if (num == 2)
         {
             _nedan[i] = _nedan2[i];
             text = MyFunction.Comma(_nedan2[i]);
-            _kakaku[i].text = RuntimeServices.op_Addition(text, Language.Gengo(72));
+            _kakaku[i].text = text + Language.Gengo(72);
             _lv[i].text = "LV:★★☆";
         }
         else if (num == 3)
@@ -152,15 +151,11 @@ public class GamenSukiruUpMangaer : MonoBehaviour
             // enough to buy.
             if (DateManger.SenseiDate[5] >= _nedan[_jyu])
             {
-                _setumeiText.text =
-                    RuntimeServices.op_Addition(_setumeiText.text,
-                        RuntimeServices.op_Addition("\n", Language.Gengo(78)));
+                _setumeiText.text += "\n" + Language.Gengo(78);
                 _btnKounyu.SetActive(true);
             }
             else
-                _setumeiText.text =
-                    RuntimeServices.op_Addition(_setumeiText.text, RuntimeServices.op_Addition("\n",
-                        Language.Gengo(76)));
+                _setumeiText.text += "\n" + Language.Gengo(76);
         }
         else
             _setumeiText.text = Language.Gengo(80);
@@ -169,7 +164,7 @@ public class GamenSukiruUpMangaer : MonoBehaviour
     private void btnSpriteOn(int n)
     {
         var text = MyFunction.SuujiZero(string.Empty, 2, n);
-        _btnSprite[n].spriteName = RuntimeServices.op_Addition("Btn_Jyugyou00", text);
+        _btnSprite[n].spriteName = "Btn_Jyugyou00" + text;
     }
 
     private void btnSpriteOff(int n)
@@ -177,7 +172,7 @@ public class GamenSukiruUpMangaer : MonoBehaviour
         // The unselected sprite is numbered 12 past the lesson, e.g. lesson 3 gives
         // "Btn_Jyugyou0015".
         int num = 12 + n;
-        _btnSprite[n].spriteName = RuntimeServices.op_Addition("Btn_Jyugyou00", num);
+        _btnSprite[n].spriteName = "Btn_Jyugyou00" + num;
     }
 
     private void setumeiText(int n)

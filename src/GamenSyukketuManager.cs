@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -48,20 +47,17 @@ public class GamenSyukketuManager : MonoBehaviour
         for (int i = 0; i < _seitoMax; i++)
         {
             UILabel label = (UILabel) transform
-                .Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ichiran/Meibo", i), "/Name"))
+                .Find("Ichiran/Meibo" + i + "/Name")
                 .GetComponent(typeof(UILabel));
             // Seat numbers shown to the player start at 1 while row indices start at 0.
             int num = i + 1;
-            UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(SeitoLoadDate.Sei[DateManger.SeitoKihon[i, 1]], "///"), i), "番号"));
+            UnityEngine.Debug.Log(SeitoLoadDate.Sei[DateManger.SeitoKihon[i, 1]] + "///" + i + "番号");
             // SeitoKihon column 1 indexes the family-name list and column 2 the given-name list.
             string sei = SeitoLoadDate.Sei[DateManger.SeitoKihon[i, 1]];
             string mei = SeitoLoadDate.Mei[DateManger.SeitoKihon[i, 2]];
             // The label shows the seat number, a blank line, then family and given names separated
             // by a space.
-            label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("出席番号", num),
-                    "\n\n"), sei), " "), mei);
+            label.text = "出席番号" + num + "\n\n" + sei + " " + mei;
         }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Drives one timed lesson: a 90-second clock, a per-pupil action every 10 seconds, skill changes,
@@ -86,7 +85,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
         _seitoMax = DateManger.SeitoMax;
         _seitoManager = new SeitoManager[_seitoMax];
         int ban = default(int);
-        for (ban = 0; ban < _seitoMax; ban++) _seitoManager[ban] = (SeitoManager)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find(RuntimeServices.op_Addition("SeitoGloop/Seito_", (object)ban))).GetComponent(typeof(SeitoManager));
+        for (ban = 0; ban < _seitoMax; ban++) _seitoManager[ban] = (SeitoManager)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("SeitoGloop/Seito_" + ban)).GetComponent(typeof(SeitoManager));
         _sukiruPut = (SukiruPut)((UnityEngine.Component)this).GetComponent(typeof(SukiruPut));
         _chkNowTime = new long[_seitoMax];
         _timeBar = (Bar)UnityEngine.GameObject.Find("TimeBar").GetComponent(typeof(Bar));
@@ -304,7 +303,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
         for (int ban = 0; ban < _seitoMax; ban++)
         {
             long ticks = _chkNowTime[ban];
-            UnityEngine.PlayerPrefs.SetString(RuntimeServices.op_Addition("chkNowTime", (object)ban), ticks.ToString());
+            UnityEngine.PlayerPrefs.SetString("chkNowTime" + ban, ticks.ToString());
         }
         DateSaveLoad.Save_Int_2jigen("seitoTaido", _seitoTaido, _seitoMax, 3);
     }
@@ -427,7 +426,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
             else if (ugoki == 21)
             {
                 list.push((object)0, new object[] { (object)8 });
-                // float results are boxed as float and later read by UnboxInt32, which converts
+                // float results are boxed as float and later read by Convert.ToInt32, which converts
                 // them to int; for example level value 5 times 3 times 2 gives 30.
                 if (seitoType == 1) list.push((object)kamoku, new object[] { (object)(lvValue * 2 * bairitsu) });
                 else if (seitoType == 3 && kamoku == 1) list.push((object)kamoku, new object[] { (object)(lvValue * 3 * bairitsu) });
@@ -511,8 +510,8 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
             {
                 break;
             }
-            int sukiru = RuntimeServices.UnboxInt32(list[0]);
-            int amount = RuntimeServices.UnboxInt32(list[1]);
+            int sukiru = System.Convert.ToInt32(list[0]);
+            int amount = System.Convert.ToInt32(list[1]);
             int sukiruLevel = DateManger.JyugyouLevel[sukiru];
             // SeitoSukiru is clamped to 0 and SkiruMax for the skill's level, while the lesson
             // tally JyugyouSukiru is not.
@@ -599,7 +598,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
             bool done = false;
             while (true)
             {
-                int ban = RuntimeServices.UnboxInt32(_henka[0]);
+                int ban = System.Convert.ToInt32(_henka[0]);
                 _seitoManager[ban].SeitoHenka();
                 // Removes the pupil index and its new type together.
                 _henka.splice(0, 2, new object[0]);

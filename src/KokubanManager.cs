@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class KokubanManager : UnityEngine.MonoBehaviour
@@ -17,7 +16,7 @@ public class KokubanManager : UnityEngine.MonoBehaviour
         int nokori = DateManger.GakkiDay[gakki] - nissu;
         // Shows the term number and the days left in it; nokori goes negative once the lesson
         // count passes GakkiDay for the term.
-        _label1.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)gakki, Language.Gengo(46)), "　　"), Language.Gengo(47)), (object)nokori), Language.Gengo(48));
+        _label1.text = gakki + Language.Gengo(46) + "　　" + Language.Gengo(47) + nokori + Language.Gengo(48);
     }
 
     private string rakugaki() { return null; }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -835,7 +834,7 @@ public class Language : MonoBehaviour
 			default:
 				// An unknown number does not throw; the label shows "null?" followed by the
 				// number, for example "null?92", so a wrong number is visible on screen.
-				result = RuntimeServices.op_Addition("null?", n);
+				result = "null?" + n;
 				break;
 		}
 		return result;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Word : MonoBehaviour
@@ -16,7 +15,7 @@ public class Word : MonoBehaviour
 		string text = ((Component)((Component)this).transform).name;
 		string[] array = text.Split(new char[] { '_' });
 		string text2 = array[1];
-		int n = UnityBuiltins.parseInt(text2);
+		int n = int.Parse(text2);
 		string text3 = Language.Gengo(n);
 		UILabel uILabel = (UILabel)this.gameObject.GetComponent(typeof(UILabel));
 		uILabel.text = text3;

@@ -1,6 +1,4 @@
-// Stand-in for the UnityScript runtime (UnityScript.Lang.Array, UnityBuiltins) and the Boo runtime
-// helpers (Boo.Lang.Runtime.RuntimeServices) that the UnityScript compiler emitted calls to.
-using System;
+// Stand-in for the UnityScript runtime's UnityScript.Lang.Array.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -44,26 +42,5 @@ namespace UnityScript.Lang
 		}
 
 		public override string ToString() { return string.Join(",", items); }
-	}
-
-	public static class UnityBuiltins
-	{
-		public static int parseInt(string value) { return int.Parse(value); }
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		/// <summary>String concatenation, as the compiler emitted for +.</summary>
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
-
-		public static string op_Addition(object lhs, string rhs) { return lhs + rhs; }
-
-		public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
-
-		/// <summary>An int as it is; another number converted.</summary>
-		public static int UnboxInt32(object value) { return value is int ? (int)value : Convert.ToInt32(value); }
 	}
 }
