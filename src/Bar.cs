@@ -42,9 +42,8 @@ public class Bar : MonoBehaviour
 
 	public virtual void SetCnt(float v)
 	{
-		Bar self_ = this;
 		_jikan_cnt = v;
-		self_.cntBar();
+		cntBar();
 	}
 
 	/// <summary>

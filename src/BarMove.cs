@@ -34,7 +34,6 @@ public class BarMove : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		BarMove self_ = this;
 		if (_jikan_genzai != _jikan_cnt)
 		{
 			if (!(_jikan_genzai <= _jikan_cnt))
@@ -48,7 +47,7 @@ public class BarMove : MonoBehaviour
 				if (!(_jikan_genzai <= _jikan_cnt)) _jikan_genzai = _jikan_cnt;
 			}
 
-			self_.cntBar();
+			cntBar();
 		}
 	}
 
@@ -58,13 +57,12 @@ public class BarMove : MonoBehaviour
 	/// </summary>
 	public virtual void SetBar(float v, float s, float syoki)
 	{
-		BarMove self_ = this;
 		_jikan_max = v;
 		_jikan_genzai = syoki;
 		_jikan_cnt = syoki;
 		_speed = s;
 		_memori_up = _memori_width / _jikan_max;
-		self_.cntBar();
+		cntBar();
 	}
 
 	public virtual void SetCnt(float v)

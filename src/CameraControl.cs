@@ -18,26 +18,20 @@ public class CameraControl : MonoBehaviour {
 
 	// Use this for initialization
 	public void Start (){
-		CameraControl shadowof_this = this;
-
 		_tapSlide = (TapSlide)GameObject.Find("TapSlide").GetComponent(typeof(TapSlide));
 		_stgObj = _tapSlide.GetstgObj();
 		_stgMax = _stgObj.Length;
 		_screenWidth = _tapSlide.GetScreenWidth();
 		
-		shadowof_this.cameraChk();
+		cameraChk();
 	}
 	
 	// Update is called once per frame
 	public void  Update (){
-		CameraControl shadowof_this = this;
-
-		shadowof_this.move();
+		move();
 	}
 
 	private void  move (){
-		CameraControl shadowof_this = this;
-
 		// A zero target means no move is under way, so a real target at the origin would never be
 		// reached.
 		if (_target != Vector3.zero) {// 移動値0ではない時
@@ -48,7 +42,7 @@ public class CameraControl : MonoBehaviour {
 				// forever.
 				transform.position = _target;
 				_target = Vector3.zero;
-				shadowof_this.cameraChk();
+				cameraChk();
 			}
 		}
 	}
@@ -85,11 +79,9 @@ public class CameraControl : MonoBehaviour {
 	}
 	
 	public void  CameraKirikae ( float zaX  ){
-		CameraControl shadowof_this = this;
-
 		_target.x = zaX;
 		_target.y = transform.position.y;
 		_target.z = transform.position.z;
-		shadowof_this.cameraChk();
+		cameraChk();
 	}
 }

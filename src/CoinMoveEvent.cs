@@ -26,10 +26,8 @@ public class CoinMoveEvent : MonoBehaviour {
 
 	// Update is called once per frame
 	public void  Update (){
-		CoinMoveEvent shadowof_this = this;
-
 		coinMove();
-		shadowof_this.jidou();
+		jidou();
 	}
 	
 	public void  Syoki ( int money  ){

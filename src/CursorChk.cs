@@ -16,13 +16,11 @@ public class CursorChk : MonoBehaviour
 		if (Input.touchCount == 0) return;
 		if (Input.GetTouch(0).phase == TouchPhase.Began)
 		{
-			CursorChk self_ = this;
-			self_.tapMove(Input.GetTouch(0).position);
+			tapMove(Input.GetTouch(0).position);
 		}
 		else if (Input.GetTouch(0).phase == TouchPhase.Moved)
 		{
-			CursorChk self_2 = this;
-			self_2.tapMove(Input.GetTouch(0).position);
+			tapMove(Input.GetTouch(0).position);
 		}
 		else if (Input.GetTouch(0).phase == TouchPhase.Ended) return;
 	}

@@ -72,8 +72,6 @@ public class DateManger : MonoBehaviour {
 	
 	// Use this for initialization
 	public void  Start (){
-		DateManger shadowof_this = this;
-		
 		if (_instance) {
 			Destroy(gameObject);
 		} else {
@@ -90,7 +88,7 @@ public class DateManger : MonoBehaviour {
 			SeitoHouchi		= (int[,])Array.CreateInstance(typeof(int), new int[]{SeitoMax, seitoHouchiMax});
 			
 			if (flag == 1) {
-				shadowof_this.data_load();
+				data_load();
 			} else {
 				Data_syoki();
 			}
@@ -101,8 +99,6 @@ public class DateManger : MonoBehaviour {
 	}
 
 	public void  Data_syoki (){
-		DateManger shadowof_this = this;
-		
 		ReviewCnt = 0;
 		SeitoKihon = DateSaveLoad.Syoki_Int_2jigen("seitoKihon", SeitoMax, seitoKihonMax);
 		SeitoSukiru = DateSaveLoad.Syoki_Int_2jigen("seitoSukiru", SeitoMax, SeitoSukiruMax);
@@ -111,7 +107,7 @@ public class DateManger : MonoBehaviour {
 
 		// The flag is set before saving so the next start loads instead of resetting.
 		PlayerPrefs.SetInt("flg", 1);
-		shadowof_this.DateSaveAll();
+		DateSaveAll();
 	}
 
 	private void  data_load (){

@@ -93,13 +93,11 @@ public class EventManager : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		EventManager self = this;
-
-		self.mokuhyouPut();
+		mokuhyouPut();
 		
-		self.syoki();
-		self.saifuSyoki();
-		self.haiSet();
+		syoki();
+		saifuSyoki();
+		haiSet();
 	}
 	
 	void haiSet()
@@ -126,32 +124,30 @@ public class EventManager : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		EventManager self = this;
-
 		int move = this._move;
 		
 		switch (move) 
 		{
 			case 1:
-				self.barSyoki();
+				barSyoki();
 				break;
 			case 2:
 				break;
 			case 3:
 			case 4:
-				self.target_move(_kurasuJibun);
+				target_move(_kurasuJibun);
 				break;
 			case 5:
-				self.jibunModori();
+				jibunModori();
 				break;
 			case 6:
 			case 7:
 			case 9:
 			case 10:
-				self.target_move(_kurasuTeki);
+				target_move(_kurasuTeki);
 				break;
 			case 8:
-				self.tekiModori();
+				tekiModori();
 				break;
 		}
 	}
@@ -172,8 +168,6 @@ public class EventManager : MonoBehaviour
 	
 	private void syoki()
 	{
-		EventManager self = this;
-
 		// Event 1 uses skill column 2 and event 2 uses column 1, so the rival sprite branch in
 		// tekiSyoki follows the event.
 		_syoubuSukiru = SUKIRU[DateManger.JyugyouNow[5]];
@@ -182,16 +176,14 @@ public class EventManager : MonoBehaviour
 		
 		_btnEnd.SetActive(false);
 		
-		self.seitoSukiru();
-		self.tekiSyoki();
+		seitoSukiru();
+		tekiSyoki();
 		
-		self.rankSet();
+		rankSet();
 	}
 	
 	private void seitoSukiru()
 	{
-		EventManager self =this;
-
 		// Label ids run from 27 upward by skill column, so column 2 shows label 29.
 		int gengoNo = (27 + _syoubuSukiru);
 		
@@ -208,7 +200,7 @@ public class EventManager : MonoBehaviour
 		_sukiruCnt = _sukiruMax;
 		_jibun_barS.SetBar(_sukiruMax,_barSpeed,0);
 
-		self.barText();
+		barText();
 		
 		_move = 1;
 	}
@@ -221,8 +213,6 @@ public class EventManager : MonoBehaviour
 	
 	private void target_move(GameObject obj)
 	{
-		EventManager self = this;
-		
 		// The _target set by the state that started the move decides where the sprite heads, so
 		// _target must be assigned before _move changes to a moving state.
 		obj.transform.localPosition = Vector3.MoveTowards(obj.transform.localPosition,_target,(_speed * Time.deltaTime));
@@ -236,18 +226,18 @@ public class EventManager : MonoBehaviour
 			{
 				_move = 4;
 				_target = _targetJibun;
-				self.jibunKougeki();
+				jibunKougeki();
 				SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se6");
-				self.starPut();
+				starPut();
 			}
 			else if(move == 4){
 				_move = 5;
 			}else if(move == 6){
 				_move = 7;
 				_target = _targetTeki;
-				self.tekiKoubeki();
+				tekiKoubeki();
 				SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se7");
-				self.starPut();
+				starPut();
 			}
 			else if(move == 7){
 				_move = 8;
@@ -255,7 +245,7 @@ public class EventManager : MonoBehaviour
 				// Setting up the next rival happens once the old one is off screen, so its bar is
 				// refilled out of view.
 				_target = _targetTeki;
-				self.tekiSyoki();
+				tekiSyoki();
 				_move = 10;
 			}else if(move == 10){
 				_move = 2;
@@ -273,8 +263,6 @@ public class EventManager : MonoBehaviour
 	
 	private void jibunKougeki()
 	{
-		EventManager self = this;
-
 		// With float bounds Random.Range returns a float in the range, truncated here; for event 1
 		// that is 300 to 349 or exactly 350.
 		int damage = (int)Random.Range(_kougekiMin,_kougekiMax);
@@ -290,7 +278,7 @@ public class EventManager : MonoBehaviour
 		
 		_teki_barS.SetCnt(_sukiruCntTeki);
 		
-		self.coinPut();
+		coinPut();
 	}
 	
 	private void coinPut()
@@ -356,8 +344,6 @@ public class EventManager : MonoBehaviour
 	
 	private void tekiKoubeki()
 	{
-		EventManager self = this;
-
 		int damage = (int)Random.Range(_kougekiMin,_kougekiMax);
 		
 		_sukiruCnt -= damage;
@@ -368,13 +354,11 @@ public class EventManager : MonoBehaviour
 		}
 		
 		_jibun_barS.SetCnt(_sukiruCnt);
-		self.barText();
+		barText();
 	}
 	
 	private void tekiModori()
 	{
-		EventManager self = this;
-
 		if(_jibun_barS.BarMoveChk())
 		{
 			if(_sukiruCnt > 0)
@@ -383,7 +367,7 @@ public class EventManager : MonoBehaviour
 				_btnOsuObj.SetActive(true);
 			}else{
 				_move =0;
-				self.game_over();
+				game_over();
 			}
 		}
 	}
@@ -403,8 +387,6 @@ public class EventManager : MonoBehaviour
 	
 	private void clearEnd()
 	{
-		EventManager self = this;
-
 		_move =9;
 		
 		_target = _targetTekiMoveOut;
@@ -417,7 +399,7 @@ public class EventManager : MonoBehaviour
 		{
 			_move = 0;
 			_tekiCnt++;
-			self.rankSet();
+			rankSet();
 			Invoke("endBtnPut",2);
 		}
 	}
@@ -433,8 +415,6 @@ public class EventManager : MonoBehaviour
 	
 	private void tekiSyoki()
 	{
-		EventManager self = this;
-
 		// The counter goes up before choosing stats, so the first call sets up rival 1; counts
 		// past 3 fall to a small random pool.
 		_tekiCnt ++;
@@ -494,7 +474,7 @@ public class EventManager : MonoBehaviour
 			_kurasuTekiSprite.spriteName = ("IventKimatu000" + spriteNo);
 		}
 		
-		self.rankSet();
+		rankSet();
 	}
 	
 	private void mokuhyouPut()
@@ -533,9 +513,7 @@ public class EventManager : MonoBehaviour
 	
 	private void gamenEnd()
 	{
-		EventManager self = this;
-
-		self.mySave();
+		mySave();
 		DateManger dateManger = ((DateManger)GameObject.Find("RootManager").GetComponent( typeof( DateManger ) ));
 		dateManger.ScreenCng(2);
 		

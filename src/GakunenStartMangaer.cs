@@ -5,9 +5,8 @@ public class GakunenStartMangaer : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		GakunenStartMangaer self = this;
-		self.tokuikamoku();
-		self.seito_meibo_put();
+		tokuikamoku();
+		seito_meibo_put();
 		
 		SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM("bgm6");
 	}

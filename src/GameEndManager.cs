@@ -30,11 +30,9 @@ public class GameEndManager : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		GameEndManager self = this;
-		
 		// Careers must be decided and saved in Awake, before anything is displayed, so the
 		// collection is recorded even if the ending is skipped.
-		self.seitoSinroChk();
+		seitoSinroChk();
 		DateManger.Zukan1DateSave();
 		DateManger.Zukan1NewSave();
 
@@ -66,14 +64,12 @@ public class GameEndManager : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		GameEndManager self = this;
-
 		int move = _move;
 		switch (move) 
 		{
 			case 1:
 			case 3:
-				self.target_move();
+				target_move();
 				break;
 			case 2:
 				break;
@@ -82,8 +78,6 @@ public class GameEndManager : MonoBehaviour
 	
 	private void target_move()
 	{
-		GameEndManager self = this;
-
 		// Vector3.zero marks no target, so a scroll target can never be the origin itself.
 		if(_target != Vector3.zero){
 			_targetObj.transform.localPosition = Vector3.MoveTowards(_targetObj.transform.localPosition,_target,(_speed * Time.deltaTime * _s));
@@ -104,7 +98,7 @@ public class GameEndManager : MonoBehaviour
 					GameObject btnSkip = transform.Find("BtnSkip").gameObject;
 					btnSkip.SetActive(false);
 					
-					self.comentPut();
+					comentPut();
 				}
 			}
 		}
@@ -136,13 +130,11 @@ public class GameEndManager : MonoBehaviour
 	
 	private void dest_text1()
 	{
-		GameEndManager self = this;
-
 		Destroy(_targetObj);
 		
 		_move = 2;
 		_seitoObj.SetActive(true);
-		self.hyoujiSyoki();
+		hyoujiSyoki();
 	}
 	
 	void hyoujiSyoki()
@@ -207,8 +199,6 @@ public class GameEndManager : MonoBehaviour
 	
 	private void seitoSinroChk()
 	{
-		GameEndManager self = this;
-
 		// Each rule table is tried in a fixed order and the first match wins, so reordering these
 		// blocks changes careers; no match gives career 0.
 		for(int seitoban = 0; seitoban < DateManger.SeitoMax;seitoban++){
@@ -217,119 +207,119 @@ public class GameEndManager : MonoBehaviour
 			bool chk = false;
 			
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito107, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito107, seitoban);
 				if(result){
 					henka = 7;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito110, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito110, seitoban);
 				if(result){
 					henka = 10;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito117, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito117, seitoban);
 				if(result){
 					henka = 17;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito109, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito109, seitoban);
 				if(result){
 					henka = 9;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito112, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito112, seitoban);
 				if(result){
 					henka = 12;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito111, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito111, seitoban);
 				if(result){
 					henka = 11;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito114, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito114, seitoban);
 				if(result){
 					henka = 14;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito116, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito116, seitoban);
 				if(result){
 					henka = 16;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito108, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito108, seitoban);
 				if(result){
 					henka = 8;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito103, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito103, seitoban);
 				if(result){
 					henka = 3;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito115, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito115, seitoban);
 				if(result){
 					henka = 15;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito113, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito113, seitoban);
 				if(result){
 					henka = 13;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito105, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito105, seitoban);
 				if(result){
 					henka = 5;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito104, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito104, seitoban);
 				if(result){
 					henka = 4;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito106, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito106, seitoban);
 				if(result){
 					henka = 6;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito102, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito102, seitoban);
 				if(result){
 					henka = 2;
 					chk = true;
 				}
 			}
 			if(!chk){
-				bool result = self.jyoutaiChk(SeitoLoadDate.Seito101, seitoban);
+				bool result = jyoutaiChk(SeitoLoadDate.Seito101, seitoban);
 				if(result){
 					henka = 1;
 					chk = true;

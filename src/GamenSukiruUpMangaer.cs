@@ -76,14 +76,13 @@ public class GamenSukiruUpMangaer : MonoBehaviour
 
     public virtual void SyokiSet()
     {
-        GamenSukiruUpMangaer self = this;
         // Zero means no lesson is selected, so the first btnSet has no highlight to clear.
         _jyu = 0;
         _setumeiText.text = Language.Gengo(75);
         for (int i = 1; i <= 7; i++)
         {
-            self.btnSpriteOff(i);
-            self.btnNakaSet(i);
+            btnSpriteOff(i);
+            btnNakaSet(i);
         }
 
         // The buy button stays hidden until a lesson is picked and found affordable in btnSet.
@@ -130,23 +129,22 @@ public class GamenSukiruUpMangaer : MonoBehaviour
 
     private void btnSet(int n)
     {
-        GamenSukiruUpMangaer self = this;
         _btnKounyu.SetActive(false);
         if (_jyu == 0)
         {
         }
         else
-            self.btnSpriteOff(_jyu);
+            btnSpriteOff(_jyu);
 
         // The previous highlight is cleared before _jyu is overwritten, so only one button is
         // highlighted at a time.
         _jyu = n;
-        self.btnSpriteOn(_jyu);
+        btnSpriteOn(_jyu);
         // Only lessons below level 3 get a description and price check; a maxed lesson always
         // shows message 80.
         if (DateManger.JyugyouLevel[_jyu] < 3)
         {
-            self.setumeiText(_jyu);
+            setumeiText(_jyu);
             // SenseiDate[5] is compared against the price as the player's money; equal money is
             // enough to buy.
             if (DateManger.SenseiDate[5] >= _nedan[_jyu])
@@ -193,7 +191,6 @@ public class GamenSukiruUpMangaer : MonoBehaviour
 
     public virtual void BtnOk()
     {
-        GamenSukiruUpMangaer self = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se4");
         // The level is raised before btnNakaSet, so the row is redrawn with the next level's price
@@ -206,74 +203,65 @@ public class GamenSukiruUpMangaer : MonoBehaviour
         // in step.
         DateManger.SenseiDateSave();
         DateManger.JyugyouLevelSave();
-        self.btnNakaSet(_jyu);
-        self.btnSpriteOff(_jyu);
+        btnNakaSet(_jyu);
+        btnSpriteOff(_jyu);
         _setumeiText.text = Language.Gengo(79);
         _btnKounyu.SetActive(false);
     }
 
     public virtual void BtnNo()
     {
-        GamenSukiruUpMangaer self = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
-        self.btnSpriteOff(_jyu);
+        btnSpriteOff(_jyu);
         _setumeiText.text = Language.Gengo(81);
         _btnKounyu.SetActive(false);
     }
 
     public virtual void Btn1()
     {
-        GamenSukiruUpMangaer self = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
-        self.btnSet(1);
+        btnSet(1);
     }
 
     public virtual void Btn2()
     {
-        GamenSukiruUpMangaer self = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
-        self.btnSet(2);
+        btnSet(2);
     }
 
     public virtual void Btn3()
     {
-        GamenSukiruUpMangaer self = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
-        self.btnSet(3);
+        btnSet(3);
     }
 
     public virtual void Btn4()
     {
-        GamenSukiruUpMangaer self = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
-        self.btnSet(4);
+        btnSet(4);
     }
 
     public virtual void Btn5()
     {
-        GamenSukiruUpMangaer self = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
-        self.btnSet(5);
+        btnSet(5);
     }
 
     public virtual void Btn6()
     {
-        GamenSukiruUpMangaer self = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
-        self.btnSet(6);
+        btnSet(6);
     }
 
     public virtual void Btn7()
     {
-        GamenSukiruUpMangaer self = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
-        self.btnSet(7);
+        btnSet(7);
     }
 
     public virtual void Btn8()
     {
-        GamenSukiruUpMangaer self = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
-        self.btnSet(8);
+        btnSet(8);
     }
 }

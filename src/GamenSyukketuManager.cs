@@ -30,8 +30,7 @@ public class GamenSyukketuManager : MonoBehaviour
 
     public virtual void Start()
     {
-        GamenSyukketuManager self = this;
-        self.meiboSet();
+        meiboSet();
     }
 
     public virtual void Update()
@@ -73,91 +72,76 @@ public class GamenSyukketuManager : MonoBehaviour
 
     public virtual void Btn0()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(0);
+        btn_put(0);
     }
 
     public virtual void Btn1()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(1);
+        btn_put(1);
     }
 
     public virtual void Btn2()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(2);
+        btn_put(2);
     }
 
     public virtual void Btn3()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(3);
+        btn_put(3);
     }
 
     public virtual void Btn4()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(4);
+        btn_put(4);
     }
 
     public virtual void Btn5()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(5);
+        btn_put(5);
     }
 
     public virtual void Btn6()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(6);
+        btn_put(6);
     }
 
     public virtual void Btn7()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(7);
+        btn_put(7);
     }
 
     public virtual void Btn8()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(8);
+        btn_put(8);
     }
 
     public virtual void Btn9()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(9);
+        btn_put(9);
     }
 
     public virtual void Btn10()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(10);
+        btn_put(10);
     }
 
     public virtual void Btn11()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(11);
+        btn_put(11);
     }
 
     public virtual void Btn12()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(12);
+        btn_put(12);
     }
 
     public virtual void Btn13()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(13);
+        btn_put(13);
     }
 
     public virtual void Btn14()
     {
-        GamenSyukketuManager self = this;
-        self.btn_put(14);
+        btn_put(14);
     }
 }

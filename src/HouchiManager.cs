@@ -31,8 +31,6 @@ public class HouchiManager : MonoBehaviour {
 
 	// Use this for initialization
 	public void  Start (){
-		HouchiManager shadowof_this = this;
-
 		_move = false;
 		_keikaTimeMax = 5;// 5秒
 		_keikaTimeCnt = 0;
@@ -50,9 +48,9 @@ public class HouchiManager : MonoBehaviour {
 		_zaX = new float[]{2, 2, 2, 2, 2};
 		_zaY = new float[]{-4, -2, 0, 2, 4};
 		
-		shadowof_this.dateTimeLoad();
-		shadowof_this.loadPut();
-		shadowof_this.itemLoadKeikaSet(_timeMae);
+		dateTimeLoad();
+		loadPut();
+		itemLoadKeikaSet(_timeMae);
 		DateSave();
 		
 		_move = true;
@@ -60,18 +58,14 @@ public class HouchiManager : MonoBehaviour {
 
 	// Update is called once per frame
 	public void  Update (){
-		HouchiManager shadowof_this = this;
-		
 		if (_move) {
-			shadowof_this.timeKeika();
+			timeKeika();
 		}
 	
 	}
 
 	// 時間管理
 	private void  timeKeika (){
-		HouchiManager shadowof_this = this;
-
 		long keikaTimeMill = System.DateTime.Now.Ticks;
 		// DateTime ticks are 100 ns, so dividing by 10,000,000 gives whole seconds.
 		_keikaTimeCnt = (keikaTimeMill - _timeMae) / 10000000;// Ticks / 10000000 = 秒
@@ -82,7 +76,7 @@ public class HouchiManager : MonoBehaviour {
 				long time;
 				time = _keikaTimeMax * 10000000L;
 				_timeMae = _timeMae + time;
-				shadowof_this.objPlus();
+				objPlus();
 				_keikaTimeCnt = (keikaTimeMill - _timeMae) / 10000000;// Ticks / 10000000 = 秒
 				
 			} else {// 最大だったら開始時間を現在の時間にする
@@ -117,8 +111,6 @@ public class HouchiManager : MonoBehaviour {
 	/// leaves 2 s counted toward the next.
 	/// </summary>
 	private void  itemLoadKeikaSet ( long oldTicks  ){
-		HouchiManager shadowof_this = this;
-
 		long keikaTimeMill = System.DateTime.Now.Ticks;
 		long tikan = ((long)(keikaTimeMill - oldTicks)) / 10000000;// Ticks / 10000000 = 秒
 		
@@ -129,7 +121,7 @@ public class HouchiManager : MonoBehaviour {
 			if (tikan > _keikaTimeMax) {
 				tikan -= _keikaTimeMax;
 				if (_objCnt < _objMax) {// 配置してなかったら配置
-					shadowof_this.objPlus();
+					objPlus();
 				} else {// 最大だったら終了
 					tikan = 0;
 					end = true;
@@ -147,22 +139,18 @@ public class HouchiManager : MonoBehaviour {
 	}
 		
 	private void  loadPut (){
-		HouchiManager shadowof_this = this;
-
 		// ソートにそって配置
 		for (int i = 0; 5 > i; ++i) {
 			// A kind of zero marks an empty slot.
 			if (_namOBJ[((int)(i))] != 0) {// なんか指定あったら配置
 				_objCnt++;
-				shadowof_this.objPut(i);
+				objPut(i);
 			}
 		}
 		
 	}
 
 	private void  objPlus (){
-		HouchiManager shadowof_this = this;
-
 		// Shuffling the slot order makes a new item land in a random free position.
 		MyFunction.ShuffleIntAry(_objBan);
 		
@@ -172,8 +160,8 @@ public class HouchiManager : MonoBehaviour {
 			if (null == (GameObject)_putOBJ[((int)(table))]) {// 変数にゲームオブジェクトが入ってなかったら
 				_objCnt++;
 				// The kind is stored before objPut, which reads it to choose the prefab.
-				_namOBJ[((int)(table))] = shadowof_this.objSyuruiSet();
-				shadowof_this.objPut(table);
+				_namOBJ[((int)(table))] = objSyuruiSet();
+				objPut(table);
 				// Saving on each spawn keeps the stored slots matching the screen if the app is
 				// killed.
 				DateSave();
@@ -184,10 +172,8 @@ public class HouchiManager : MonoBehaviour {
 	}
 
 	private void  objPut (int n ){
-		HouchiManager shadowof_this = this;
-
 		GameObject prefab;
-		prefab = shadowof_this.objSyurui(n);
+		prefab = objSyurui(n);
 		// ゲームオブジェクトを配置してプレハブを生成、生成したゲームオブジェクトを保存
 		GameObject obj = (GameObject)(UnityEngine.Object.Instantiate(prefab, new Vector3(_zaX[((int)(n))], _zaY[((int)(n))], 10), Quaternion.identity));
 		_putOBJ[((int)(n))] = obj;
@@ -218,13 +204,11 @@ public class HouchiManager : MonoBehaviour {
 	}
 
 	public void  ObjHit ( GameObject obj  ){
-		HouchiManager shadowof_this = this;
-		
 		for (int i = 0; 5 > i; ++i) {
 			// Only objects held in a slot count as hits; anything else the ray strikes is ignored.
 			if (_putOBJ[((int)(i))] == obj) {
 				_objCnt--;
-				shadowof_this.objGet(i);
+				objGet(i);
 				
 				_putOBJ[((int)(i))] = null;
 				_namOBJ[((int)(i))] = 0;

@@ -12,8 +12,6 @@ public class HouchiRayCast2D : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void  Update (){
-		HouchiRayCast2D shadowof_this = this;
-
 		if (Input.touchCount == 0) {
 			return;
 		}
@@ -21,13 +19,13 @@ public class HouchiRayCast2D : MonoBehaviour {
 		// Began, Moved and Ended all test for a hit, so sliding a finger over items collects them
 		// too.
 		if (Input.GetTouch(0).phase == TouchPhase.Began) {// タッチした時
-			shadowof_this.RayHit();
+			RayHit();
 		}	
 		if (Input.GetTouch(0).phase == TouchPhase.Moved) {// 指を動かした
-			shadowof_this.RayHit();
+			RayHit();
 		}
 		if (Input.GetTouch(0).phase == TouchPhase.Ended) {// 指を離した
-			shadowof_this.RayHit();
+			RayHit();
 		}
 	}
 

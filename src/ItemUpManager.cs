@@ -43,10 +43,9 @@ public class ItemUpManager : MonoBehaviour {
     /// Clears the new flag after pagePut has read it, so the NEW badge shows on this first viewing.
     /// </summary>
     public virtual void PutNakami(int ban) {
-        var i = this;
         _itemBan = ban;
-        i.pagePut();
-        i.btnRL_OnOff();
+        pagePut();
+        btnRL_OnOff();
         DateManger.Zukan1New[ban] = 0;
     }
     
@@ -106,20 +105,18 @@ public class ItemUpManager : MonoBehaviour {
     /// No bounds check here; it relies on btnRL_OnOff hiding the button on the last page.
     /// </summary>
     public virtual void BtnR() {
-        var o = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
         _itemBan++;
-        o.pagePut();
-        o.btnRL_OnOff();
+        pagePut();
+        btnRL_OnOff();
         _zukanaManger.PageCntSet(_itemBan);
     }
     
     public virtual void BtnL() {
-        var o = this;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
         _itemBan--;
-        o.pagePut();
-        o.btnRL_OnOff();
+        pagePut();
+        btnRL_OnOff();
         _zukanaManger.PageCntSet(_itemBan);
     }
     

@@ -19,8 +19,7 @@ public class Kasanari : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Kasanari self_ = this;
-		self_.changeZ();
+		changeZ();
 	}
 
 	public virtual void Update() { }

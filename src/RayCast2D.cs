@@ -7,19 +7,18 @@ public class RayCast2D : MonoBehaviour {
     }
     
     public virtual void Update() {
-        var o = this;
         // GetTouch(0) with no touch present throws, so this returns first while no finger is down.
         if (Input.touchCount == 0) {
             return;
         }
         if (Input.GetTouch(0).phase == TouchPhase.Began) {
-            o.RayHit();
+            RayHit();
         }
         if (Input.GetTouch(0).phase == TouchPhase.Moved) {
-            o.RayHit();
+            RayHit();
         }
         if (Input.GetTouch(0).phase == TouchPhase.Ended) {
-            o.RayHit();
+            RayHit();
         }
     }
     

@@ -29,9 +29,8 @@ public class TaitolManager : MonoBehaviour
 	
 	public virtual void BtnStart()
 	{
-		TaitolManager self = this;
-		self.syokiSet();
-		self.jyugyou_start();
+		syokiSet();
+		jyugyou_start();
 	}
 	
 	private void jyugyou_start()

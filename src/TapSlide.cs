@@ -63,22 +63,16 @@ public class TapSlide : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void  Update (){
-		TapSlide shadowof_this = this;
-
 		if (Input.touchCount <= 0) {
 			return;
 		}
 		
 		if (Input.GetTouch(0).phase == TouchPhase.Began) {// タッチした時
-			TapSlide shadowof_it0 = this;
-
-			shadowof_it0.tapStart(Input.GetTouch(0).position);
+			tapStart(Input.GetTouch(0).position);
 		} else if (Input.GetTouch(0).phase == TouchPhase.Moved) {// 指を動かした
-			TapSlide shadowof_it0 = this;
-
-			shadowof_it0.tapMove(Input.GetTouch(0).position);
+			tapMove(Input.GetTouch(0).position);
 		} else if (Input.GetTouch(0).phase == TouchPhase.Ended) {// 指を離した
-			shadowof_this.tapEnd();
+			tapEnd();
 		} else {
 			return;
 		}
@@ -118,10 +112,8 @@ public class TapSlide : MonoBehaviour {
 	}
 	
 	private void  tapEnd (){
-		TapSlide shadowof_this = this;
-
-		shadowof_this.swip();
-		shadowof_this.tap();
+		swip();
+		tap();
 	}
 
 	private void  swip (){

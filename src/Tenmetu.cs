@@ -14,8 +14,7 @@ public class Tenmetu : MonoBehaviour {
     }
     
     public virtual void Update() {
-        var o = this;
-        o.tenmetu();
+        tenmetu();
     }
     
     public virtual void Syoki() {

@@ -23,8 +23,7 @@ public class TenmetuNgui : MonoBehaviour {
     }
     
     public virtual void Update() {
-        var o = this;
-        o.tenmetu();
+        tenmetu();
     }
     
     /// <summary>

@@ -25,9 +25,7 @@ public class TenmetuSeito : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		TenmetuSeito self = this;
-
-		self.tenmetu();
+		tenmetu();
 	}
 	
 	/// <summary>

@@ -9,21 +9,19 @@ public class TimerCnt1 : MonoBehaviour {
     private float _timer;
     
     public virtual void Start() {
-        var o = this;
         _startTime = 180f;
         _timeMove = true;
         // GameManager.Move is read only once, so later changes do not start or pause this timer.
         _lootMove = GameManager.Move;
         _label = (UILabel)this.GetComponent("UILabel");
         _timer = _startTime;
-        o.hyouji();
+        hyouji();
     }
     
     public virtual void Update() {
-        var o = this;
         if (_lootMove) {
             if (_timeMove) {
-                o.timeCnt();
+                timeCnt();
             } else {
             }
         } else {
@@ -31,16 +29,15 @@ public class TimerCnt1 : MonoBehaviour {
     }
     
     private void timeCnt() {
-        var o = this;
         _timer = _timer - Time.deltaTime;
         if (_timer > 0) {
         } else {
             // Clamped to zero so the label reads 00:00 and timeEnd runs only once.
             _timer = 0;
             _timeMove = false;
-            o.timeEnd();
+            timeEnd();
         }
-        o.hyouji();
+        hyouji();
     }
     
     private void hyouji() {
