@@ -22,7 +22,7 @@ public class Bar : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		_objBar = ((Component)((Component)this).transform.Find((string)("BarRed"))).gameObject;
+		_objBar = transform.Find("BarRed").gameObject;
 		_memori_width = _objBar.transform.localScale.x;
 	}
 

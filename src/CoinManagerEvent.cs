@@ -40,7 +40,7 @@ public class CoinManagerEvent : MonoBehaviour {
 				break;
 			}
 
-			GameObject son = (GameObject)_coinPut[((int)(i))];
+			GameObject son = (GameObject)_coinPut[i];
 			if (son == coin) {
 				AudioManager.Instance.PlaySE("se3");
 				// The coin leaves the list before it is destroyed, so CoinDestroy never finds it

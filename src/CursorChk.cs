@@ -33,18 +33,18 @@ public class CursorChk : MonoBehaviour
 	{
 		Vector2 vector2 = (Vector2)Camera.main.ScreenToWorldPoint((Vector3)xy);
 		float x = vector2.x;
-		Vector3 position = ((Component)this).transform.position;
+		Vector3 position = transform.position;
 		float num;
 		Vector3 vector3;
 		float x2;
 		position.x = x2 = x;
 		Vector3 position2;
-		((Component)this).transform.position = position2 = position;
+		transform.position = position2 = position;
 		num = vector2.y;
-		vector3 = ((Component)this).transform.position;
+		vector3 = transform.position;
 		float y;
 		vector3.y = y = num;
 		Vector3 position3;
-		((Component)this).transform.position = position3 = vector3;
+		transform.position = position3 = vector3;
 	}
 }

@@ -15,8 +15,8 @@ public class GamenNisshi : MonoBehaviour
         _pos.x = zero;
         transform.localPosition = _pos;
 
-        _credit = (GameObject)transform.Find("Credit").gameObject;
-        _syougou = (GameObject)transform.Find("Syougou").gameObject;
+        _credit = transform.Find("Credit").gameObject;
+        _syougou = transform.Find("Syougou").gameObject;
     }
 
     public void Start()

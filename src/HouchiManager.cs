@@ -112,7 +112,7 @@ public class HouchiManager : MonoBehaviour {
 	/// </summary>
 	private void  itemLoadKeikaSet ( long oldTicks  ){
 		long keikaTimeMill = System.DateTime.Now.Ticks;
-		long tikan = ((long)(keikaTimeMill - oldTicks)) / 10000000;// Ticks / 10000000 = 秒
+		long tikan = (keikaTimeMill - oldTicks) / 10000000;// Ticks / 10000000 = 秒
 		
 		bool end = false;
 		while (true) {
@@ -142,7 +142,7 @@ public class HouchiManager : MonoBehaviour {
 		// ソートにそって配置
 		for (int i = 0; 5 > i; ++i) {
 			// A kind of zero marks an empty slot.
-			if (_namOBJ[((int)(i))] != 0) {// なんか指定あったら配置
+			if (_namOBJ[i] != 0) {// なんか指定あったら配置
 				_objCnt++;
 				objPut(i);
 			}
@@ -157,10 +157,10 @@ public class HouchiManager : MonoBehaviour {
 		// 空きゲームオブジェクト配置ナンバーを調べて配置
 		for (int i = 0; 5 > i; ++i) {
 			int table = _objBan[i];
-			if (null == (GameObject)_putOBJ[((int)(table))]) {// 変数にゲームオブジェクトが入ってなかったら
+			if (null == (GameObject)_putOBJ[table]) {// 変数にゲームオブジェクトが入ってなかったら
 				_objCnt++;
 				// The kind is stored before objPut, which reads it to choose the prefab.
-				_namOBJ[((int)(table))] = objSyuruiSet();
+				_namOBJ[table] = objSyuruiSet();
 				objPut(table);
 				// Saving on each spawn keeps the stored slots matching the screen if the app is
 				// killed.
@@ -175,15 +175,15 @@ public class HouchiManager : MonoBehaviour {
 		GameObject prefab;
 		prefab = objSyurui(n);
 		// ゲームオブジェクトを配置してプレハブを生成、生成したゲームオブジェクトを保存
-		GameObject obj = (GameObject)(UnityEngine.Object.Instantiate(prefab, new Vector3(_zaX[((int)(n))], _zaY[((int)(n))], 10), Quaternion.identity));
-		_putOBJ[((int)(n))] = obj;
+		GameObject obj = (GameObject)(UnityEngine.Object.Instantiate(prefab, new Vector3(_zaX[n], _zaY[n], 10), Quaternion.identity));
+		_putOBJ[n] = obj;
 		obj.transform.parent = gameObject.transform;
 	}
 
 	private GameObject  objSyurui (int n ){
 		GameObject   a = null;
 		
-		switch (_namOBJ[((int)(n))]) {
+		switch (_namOBJ[n]) {
 			case 1:// プレハブ1
 				a = _preObj1;
 				break;
@@ -206,12 +206,12 @@ public class HouchiManager : MonoBehaviour {
 	public void  ObjHit ( GameObject obj  ){
 		for (int i = 0; 5 > i; ++i) {
 			// Only objects held in a slot count as hits; anything else the ray strikes is ignored.
-			if (_putOBJ[((int)(i))] == obj) {
+			if (_putOBJ[i] == obj) {
 				_objCnt--;
 				objGet(i);
 				
-				_putOBJ[((int)(i))] = null;
-				_namOBJ[((int)(i))] = 0;
+				_putOBJ[i] = null;
+				_namOBJ[i] = 0;
 				
 				Destroy(obj);
 				DateSave();

@@ -80,7 +80,7 @@ public class ItemUpManager : MonoBehaviour {
             _textJyouken.text = string.Empty;
             // Syoku returns flat triples of skill index, threshold, and direction (1 = at least,
             // otherwise at most).
-            var x = (Array)(System.Array)SeitoLoadDate.Syoku(_itemBan);
+            Array x = SeitoLoadDate.Syoku(_itemBan);
             for (;;) {
                 _textJyouken.text = _textJyouken.text + (DateManger.SkiruMoji[((int)x[0])] + x[1]);
                 if (object.Equals(x[2], 1)) {

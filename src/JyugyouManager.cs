@@ -85,8 +85,8 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
         _seitoMax = DateManger.SeitoMax;
         _seitoManager = new SeitoManager[_seitoMax];
         int ban = default(int);
-        for (ban = 0; ban < _seitoMax; ban++) _seitoManager[ban] = (SeitoManager)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("SeitoGloop/Seito_" + ban)).GetComponent(typeof(SeitoManager));
-        _sukiruPut = (SukiruPut)((UnityEngine.Component)this).GetComponent(typeof(SukiruPut));
+        for (ban = 0; ban < _seitoMax; ban++) _seitoManager[ban] = (SeitoManager)transform.Find("SeitoGloop/Seito_" + ban).GetComponent(typeof(SeitoManager));
+        _sukiruPut = (SukiruPut)GetComponent(typeof(SukiruPut));
         _chkNowTime = new long[_seitoMax];
         _timeBar = (Bar)UnityEngine.GameObject.Find("TimeBar").GetComponent(typeof(Bar));
         _gamenSelectManagerObj = UnityEngine.GameObject.Find("GamenSelectManager").gameObject;
@@ -98,7 +98,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
         _gamenSelectManagerObj.SetActive(false);
         _btn_Jyugyou = (Btn_Jyugyou)UnityEngine.GameObject.Find("BtnJyugyou").GetComponent(typeof(Btn_Jyugyou));
         _kyoshituHaikei = (KyoshituHaikei)UnityEngine.GameObject.Find("KyoshituHaikei").GetComponent(typeof(KyoshituHaikei));
-        _coinManager = (CoinManager)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("CoinManager")).GetComponent(typeof(CoinManager));
+        _coinManager = (CoinManager)transform.Find("CoinManager").GetComponent(typeof(CoinManager));
         _moneyManager = (MoneyManager)UnityEngine.GameObject.Find("MoneyManager").GetComponent(typeof(MoneyManager));
         _kokubanManager = (KokubanManager)UnityEngine.GameObject.Find("KokubanManager").GetComponent(typeof(KokubanManager));
         _helpObj = UnityEngine.GameObject.Find("HelpManager").gameObject;
@@ -195,9 +195,9 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
         }
         if (prefab != null)
         {
-            UnityEngine.GameObject obj = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)prefab, new UnityEngine.Vector3((float)0, -2.46f, (float)(-4)), UnityEngine.Quaternion.identity);
+            UnityEngine.GameObject obj = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(prefab, new UnityEngine.Vector3(0, -2.46f, -4), UnityEngine.Quaternion.identity);
             obj.transform.localScale = new UnityEngine.Vector3(1.1f, 1.1f, 1f);
-            obj.transform.parent = ((UnityEngine.Component)this).gameObject.transform;
+            obj.transform.parent = gameObject.transform;
             _sensei = obj;
         }
         if (DateManger.JyugyouNow[2] == 1) jyugyoKoukoku(2);
@@ -412,7 +412,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
         int seitoType = default(int), level = default(int), lvValue = default(int);
         float bairitsu = default(float);
         int value = default(int), kind = default(int);
-        if (kamoku == 8) list.push((object)0, new object[] { (object)4 });
+        if (kamoku == 8) list.push(0, 4);
         else
         {
             seitoType = DateManger.SeitoKihon[n, 0];
@@ -422,85 +422,85 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
             // Doubles the gain when the pupil's preferred subject, SeitoKihon[n, 6], is the one
             // being taught.
             if (DateManger.SeitoKihon[n, 6] == kamoku) bairitsu = 2f;
-            if (ugoki == 22) list.push((object)0, new object[] { (object)(-3) });
+            if (ugoki == 22) list.push(0, -3);
             else if (ugoki == 21)
             {
-                list.push((object)0, new object[] { (object)8 });
+                list.push(0, 8);
                 // float results are boxed as float and later read by Convert.ToInt32, which converts
                 // them to int; for example level value 5 times 3 times 2 gives 30.
-                if (seitoType == 1) list.push((object)kamoku, new object[] { (object)(lvValue * 2 * bairitsu) });
-                else if (seitoType == 3 && kamoku == 1) list.push((object)kamoku, new object[] { (object)(lvValue * 3 * bairitsu) });
-                else if (seitoType == 5 && kamoku == 2) list.push((object)kamoku, new object[] { (object)(lvValue * 3 * bairitsu) });
-                else if (seitoType == 6 && kamoku == 4) list.push((object)kamoku, new object[] { (object)(lvValue * 3 * bairitsu) });
-                else if (seitoType == 7 && kamoku == 6) list.push((object)kamoku, new object[] { (object)(lvValue * 3 * bairitsu) });
-                else if (seitoType == 4 && kamoku == 5) list.push((object)kamoku, new object[] { (object)(lvValue * 3 * bairitsu) });
-                else if (seitoType == 2 && kamoku == 7) list.push((object)kamoku, new object[] { (object)(lvValue * 3 * bairitsu) });
-                else list.push((object)kamoku, new object[] { (object)(lvValue * bairitsu) });
+                if (seitoType == 1) list.push(kamoku, lvValue * 2 * bairitsu);
+                else if (seitoType == 3 && kamoku == 1) list.push(kamoku, lvValue * 3 * bairitsu);
+                else if (seitoType == 5 && kamoku == 2) list.push(kamoku, lvValue * 3 * bairitsu);
+                else if (seitoType == 6 && kamoku == 4) list.push(kamoku, lvValue * 3 * bairitsu);
+                else if (seitoType == 7 && kamoku == 6) list.push(kamoku, lvValue * 3 * bairitsu);
+                else if (seitoType == 4 && kamoku == 5) list.push(kamoku, lvValue * 3 * bairitsu);
+                else if (seitoType == 2 && kamoku == 7) list.push(kamoku, lvValue * 3 * bairitsu);
+                else list.push(kamoku, lvValue * bairitsu);
             }
-            else if (ugoki == 11) list.push((object)0, new object[] { (object)3 });
+            else if (ugoki == 11) list.push(0, 3);
             else if (ugoki == 12)
             {
                 value = default(int);
                 kind = seitoType;
-                if (kind == 1) list.push((object)0, new object[] { (object)(-5) });
+                if (kind == 1) list.push(0, -5);
                 else if (kind == 2)
                 {
-                    list.push((object)0, new object[] { (object)(-7) });
+                    list.push(0, -7);
                     value = DateManger.SkiruJyugyoLv[DateManger.JyugyouLevel[7]];
                     // A pupil of these types gains in its own subject even when another subject is
                     // taught; for example level value 4 while taught its own subject with the
                     // bonus gives 4 times 2 times 2 = 16.
                     if (kamoku == 7) value = (int)(value * (2 * bairitsu));
-                    list.push((object)7, new object[] { (object)value });
+                    list.push(7, value);
                 }
                 else if (kind == 3)
                 {
-                    list.push((object)0, new object[] { (object)(-7) });
+                    list.push(0, -7);
                     value = DateManger.SkiruJyugyoLv[DateManger.JyugyouLevel[1]];
                     if (kamoku == 1) value = (int)(value * (2 * bairitsu));
-                    list.push((object)1, new object[] { (object)value });
+                    list.push(1, value);
                 }
                 else if (kind == 4)
                 {
-                    list.push((object)0, new object[] { (object)(-7) });
+                    list.push(0, -7);
                     value = DateManger.SkiruJyugyoLv[DateManger.JyugyouLevel[5]];
                     if (kamoku == 5) value = (int)(value * (2 * bairitsu));
-                    list.push((object)5, new object[] { (object)value });
+                    list.push(5, value);
                 }
                 else if (kind == 5)
                 {
-                    list.push((object)0, new object[] { (object)(-7) });
+                    list.push(0, -7);
                     value = DateManger.SkiruJyugyoLv[DateManger.JyugyouLevel[2]];
                     if (kamoku == 2) value = (int)(value * (2 * bairitsu));
-                    list.push((object)2, new object[] { (object)value });
+                    list.push(2, value);
                 }
                 else if (kind == 6)
                 {
-                    list.push((object)0, new object[] { (object)(-7) });
+                    list.push(0, -7);
                     value = DateManger.SkiruJyugyoLv[DateManger.JyugyouLevel[4]];
                     if (kamoku == 4) value = (int)(value * (2 * bairitsu));
-                    list.push((object)4, new object[] { (object)value });
+                    list.push(4, value);
                 }
                 else if (kind == 7)
                 {
-                    list.push((object)0, new object[] { (object)(-7) });
+                    list.push(0, -7);
                     value = DateManger.SkiruJyugyoLv[DateManger.JyugyouLevel[6]];
                     if (kamoku == 6) value = (int)(value * (2 * bairitsu));
-                    list.push((object)6, new object[] { (object)value });
+                    list.push(6, value);
                 }
                 else { }
             }
-            else if (seitoType == 1) list.push((object)kamoku, new object[] { (object)(lvValue * bairitsu) });
-            else if (seitoType == 3 && kamoku == 1) list.push((object)kamoku, new object[] { (object)(lvValue * 2 * bairitsu) });
-            else if (seitoType == 5 && kamoku == 2) list.push((object)kamoku, new object[] { (object)(lvValue * 2 * bairitsu) });
-            else if (seitoType == 6 && kamoku == 4) list.push((object)kamoku, new object[] { (object)(lvValue * 2 * bairitsu) });
-            else if (seitoType == 7 && kamoku == 6) list.push((object)kamoku, new object[] { (object)(lvValue * 2 * bairitsu) });
-            else if (seitoType == 4 && kamoku == 5) list.push((object)kamoku, new object[] { (object)(lvValue * 2 * bairitsu) });
-            else if (seitoType == 2 && kamoku == 7) list.push((object)kamoku, new object[] { (object)(lvValue * 2 * bairitsu) });
+            else if (seitoType == 1) list.push(kamoku, lvValue * bairitsu);
+            else if (seitoType == 3 && kamoku == 1) list.push(kamoku, lvValue * 2 * bairitsu);
+            else if (seitoType == 5 && kamoku == 2) list.push(kamoku, lvValue * 2 * bairitsu);
+            else if (seitoType == 6 && kamoku == 4) list.push(kamoku, lvValue * 2 * bairitsu);
+            else if (seitoType == 7 && kamoku == 6) list.push(kamoku, lvValue * 2 * bairitsu);
+            else if (seitoType == 4 && kamoku == 5) list.push(kamoku, lvValue * 2 * bairitsu);
+            else if (seitoType == 2 && kamoku == 7) list.push(kamoku, lvValue * 2 * bairitsu);
             else
             {
                 // Type 2 gains nothing in subjects other than 7.
-                if (seitoType != 2) list.push((object)kamoku, new object[] { (object)(lvValue * bairitsu) });
+                if (seitoType != 2) list.push(kamoku, lvValue * bairitsu);
             }
         }
         int putCnt = 0;
@@ -663,8 +663,8 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
                         if (kettei && seitoType != 2)
                         {
                             furyouHelp();
-                            _henka.push((object)ban);
-                            _henka.push((object)2);
+                            _henka.push(ban);
+                            _henka.push(2);
                             DateManger.SeitoKihon[ban, 0] = 2;
                         }
                     }
@@ -678,8 +678,8 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
                             kettei = true;
                             if (seitoType != 3)
                             {
-                                _henka.push((object)ban);
-                                _henka.push((object)3);
+                                _henka.push(ban);
+                                _henka.push(3);
                                 DateManger.SeitoKihon[ban, 0] = 3;
                             }
                         }
@@ -692,8 +692,8 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
                             kettei = true;
                             if (seitoType != 5)
                             {
-                                _henka.push((object)ban);
-                                _henka.push((object)5);
+                                _henka.push(ban);
+                                _henka.push(5);
                                 DateManger.SeitoKihon[ban, 0] = 5;
                             }
                         }
@@ -706,8 +706,8 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
                             kettei = true;
                             if (seitoType != 4)
                             {
-                                _henka.push((object)ban);
-                                _henka.push((object)4);
+                                _henka.push(ban);
+                                _henka.push(4);
                                 DateManger.SeitoKihon[ban, 0] = 4;
                             }
                         }
@@ -720,8 +720,8 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
                             kettei = true;
                             if (seitoType != 6)
                             {
-                                _henka.push((object)ban);
-                                _henka.push((object)6);
+                                _henka.push(ban);
+                                _henka.push(6);
                                 DateManger.SeitoKihon[ban, 0] = 6;
                             }
                         }
@@ -734,8 +734,8 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
                             kettei = true;
                             if (seitoType != 7)
                             {
-                                _henka.push((object)ban);
-                                _henka.push((object)7);
+                                _henka.push(ban);
+                                _henka.push(7);
                                 DateManger.SeitoKihon[ban, 0] = 7;
                             }
                         }
@@ -743,8 +743,8 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
                     if (!kettei && seitoType != 1)
                     {
                         kettei = true;
-                        _henka.push((object)ban);
-                        _henka.push((object)1);
+                        _henka.push(ban);
+                        _henka.push(1);
                         DateManger.SeitoKihon[ban, 0] = 1;
                     }
                 }

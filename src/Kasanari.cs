@@ -30,14 +30,14 @@ public class Kasanari : MonoBehaviour
 	/// </summary>
 	private void changeZ()
 	{
-		float y = ((Component)this).transform.localPosition.y;
+		float y = transform.localPosition.y;
 		float num = _kisoZ + (y + _bigY)
 							  * _haba;
 		float z = num;
-		Vector3 localPosition = ((Component)this).transform.localPosition;
+		Vector3 localPosition = transform.localPosition;
 		float num2;
 		localPosition.z = num2 = z;
 		Vector3 localPosition2;
-		((Component)this).transform.localPosition = localPosition2 = localPosition;
+		transform.localPosition = localPosition2 = localPosition;
 	}
 }

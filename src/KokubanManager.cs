@@ -5,7 +5,7 @@ public class KokubanManager : UnityEngine.MonoBehaviour
 {
     private UILabel _label1;
 
-    public virtual void Awake() { _label1 = (UILabel)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("Label1")).GetComponent(typeof(UILabel)); }
+    public virtual void Awake() { _label1 = (UILabel)transform.Find("Label1").GetComponent(typeof(UILabel)); }
 
     public virtual void Start() { }
 

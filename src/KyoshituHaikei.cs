@@ -21,7 +21,7 @@ public class KyoshituHaikei : UnityEngine.MonoBehaviour
 
     public virtual void Awake()
     {
-        _sprite = (UnityEngine.SpriteRenderer)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.SpriteRenderer));
+        _sprite = (UnityEngine.SpriteRenderer)GetComponent(typeof(UnityEngine.SpriteRenderer));
         _kokubanSprite = (UnityEngine.SpriteRenderer)UnityEngine.GameObject.Find("KyoshituMoji").GetComponent(typeof(UnityEngine.SpriteRenderer));
     }
 
@@ -42,12 +42,12 @@ public class KyoshituHaikei : UnityEngine.MonoBehaviour
         else if (kamoku == 2)
         {
             _sprite.sprite = Hai2;
-            _kokubanSprite.sprite = (UnityEngine.Sprite)null;
+            _kokubanSprite.sprite = null;
         }
         else if (kamoku == 3)
         {
             _sprite.sprite = Hai3;
-            _kokubanSprite.sprite = (UnityEngine.Sprite)null;
+            _kokubanSprite.sprite = null;
         }
         else { }
     }

@@ -13,7 +13,7 @@ public class LabelMoji : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		UILabel uILabel = (UILabel)((Component)this).GetComponent(typeof(UILabel));
+		UILabel uILabel = (UILabel)GetComponent(typeof(UILabel));
 		uILabel.text = TextManger.Word(nam);
 	}
 }

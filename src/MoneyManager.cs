@@ -11,8 +11,8 @@ public class MoneyManager : UnityEngine.MonoBehaviour
 
     public virtual void Awake()
     {
-        _moneyLabel = (UILabel)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("MoneyLabel")).GetComponent(typeof(UILabel));
-        _saifu = (Saifu)((UnityEngine.Component)((UnityEngine.Component)this).transform.Find("Saifu")).GetComponent(typeof(Saifu));
+        _moneyLabel = (UILabel)transform.Find("MoneyLabel").GetComponent(typeof(UILabel));
+        _saifu = (Saifu)transform.Find("Saifu").GetComponent(typeof(Saifu));
     }
 
     public virtual void Update() { }

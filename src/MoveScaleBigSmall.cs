@@ -46,8 +46,7 @@ public class MoveScaleBigSmall : MonoBehaviour
 	/// </summary>
 	private void ScaleMove()
 	{
-		float x = ((Component)this).transform.localScale
-					.x;
+		float x = transform.localScale.x;
 		if (_big)
 		{
 			x *= 1.01f;
@@ -69,6 +68,6 @@ public class MoveScaleBigSmall : MonoBehaviour
 			}
 		}
 
-		((Component)this).transform.localScale = new Vector3(x, x, 1f);
+		transform.localScale = new Vector3(x, x, 1f);
 	}
 }

@@ -6,7 +6,7 @@ public class MyAlpha : MonoBehaviour
 {
 	public MyAlpha()
 	{
-		alpha = new Color((float)0, (float)0, (float)0, 0.01f);
+		alpha = new Color(0, 0, 0, 0.01f);
 	}
 
 	public Color alpha;
@@ -19,7 +19,6 @@ public class MyAlpha : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		if (!(((Component)this).renderer.material.color
-			  .a < 0)) ((Component)this).renderer.material.color = ((Component)this).renderer.material.color - alpha;
+		if (!(renderer.material.color.a < 0)) renderer.material.color = renderer.material.color - alpha;
 	}
 }

@@ -17,7 +17,7 @@ public class MyFunction {
     public static int[] ShuffleIntAry(int[] ary) {
         int a = 0;
         int[] v = ary;
-        int x = ((System.Array)v).Length;
+        int x = v.Length;
         for (; a < x; a = a + 1) {
             var i = Random.Range(0, (ary).Length);
             var n = Random.Range(0, (ary).Length);

@@ -11,7 +11,7 @@ public class NendAdInterstitialSet : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Debug.Log((object)"NendAdInterstitialSet読み込まれた");
+		Debug.Log("NendAdInterstitialSet読み込まれた");
 		NendAdInterstitial.Instance.Load("YOUR_NEND_API_KEY", "YOUR_NEND_SPOT_ID");
 	}
 }

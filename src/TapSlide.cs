@@ -37,7 +37,7 @@ public class TapSlide : MonoBehaviour {
 	
 	// Use this for initialization
 	public void  Awake (){
-		_cameraObj = GameObject.FindWithTag("MainCamera") as GameObject;
+		_cameraObj = GameObject.FindWithTag("MainCamera");
 		_cameraControl = (CameraControl)GameObject.FindWithTag("MainCamera").GetComponent(typeof(CameraControl));
 
 		// ステージリストを配列に配置
@@ -47,7 +47,7 @@ public class TapSlide : MonoBehaviour {
 				break;
 			}
 
-			_stgObj[i] = GameObject.Find("Stage" + i) as GameObject;
+			_stgObj[i] = GameObject.Find("Stage" + i);
 
 			i++;
 		}

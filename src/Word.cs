@@ -12,7 +12,7 @@ public class Word : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		string text = ((Component)((Component)this).transform).name;
+		string text = transform.name;
 		string[] array = text.Split(new char[] { '_' });
 		string text2 = array[1];
 		int n = int.Parse(text2);
