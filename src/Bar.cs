@@ -53,11 +53,8 @@ public class Bar : MonoBehaviour
 	private void cntBar()
 	{
 		if (!(_jikan_cnt <= _jikan_max)) _jikan_cnt = _jikan_max;
-		float num = _memori_up * _jikan_cnt;
 		Vector3 localScale = _objBar.transform.localScale;
-		float num2;
-		localScale.x = num2 = num;
-		Vector3 localScale2;
-		_objBar.transform.localScale = localScale2 = localScale;
+		localScale.x = _memori_up * _jikan_cnt;
+		_objBar.transform.localScale = localScale;
 	}
 }

@@ -82,12 +82,9 @@ public class BarMove : MonoBehaviour
 			_jikan_cnt = _jikan_max;
 		}
 
-		float num = _memori_up * _jikan_genzai;
 		Vector3 localScale = _objBar.transform.localScale;
-		float num2;
-		localScale.x = num2 = num;
-		Vector3 localScale2;
-		_objBar.transform.localScale = localScale2 = localScale;
+		localScale.x = _memori_up * _jikan_genzai;
+		_objBar.transform.localScale = localScale;
 	}
 
 	/// <summary>

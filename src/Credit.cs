@@ -6,9 +6,8 @@ using UnityScript.Lang;
     {
         public void Awake()
         {
-            int zero = 0;
             Vector3 _pos = transform.localPosition;
-            _pos.x = zero;
+            _pos.x = 0;
             transform.localPosition = _pos;
         }
 

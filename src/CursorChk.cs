@@ -31,20 +31,10 @@ public class CursorChk : MonoBehaviour
 	/// </summary>
 	private void tapMove(Vector2 xy)
 	{
-		Vector2 vector2 = (Vector2)Camera.main.ScreenToWorldPoint((Vector3)xy);
-		float x = vector2.x;
+		Vector2 point = Camera.main.ScreenToWorldPoint(xy);
 		Vector3 position = transform.position;
-		float num;
-		Vector3 vector3;
-		float x2;
-		position.x = x2 = x;
-		Vector3 position2;
-		transform.position = position2 = position;
-		num = vector2.y;
-		vector3 = transform.position;
-		float y;
-		vector3.y = y = num;
-		Vector3 position3;
-		transform.position = position3 = vector3;
+		position.x = point.x;
+		position.y = point.y;
+		transform.position = position;
 	}
 }

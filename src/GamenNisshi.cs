@@ -10,9 +10,8 @@ public class GamenNisshi : MonoBehaviour
     public void Awake()
     {
         // Moves the panel to x = 0 on wake, keeping y and z from the editor.
-        int zero = 0;
         Vector3 _pos = transform.localPosition;
-        _pos.x = zero;
+        _pos.x = 0;
         transform.localPosition = _pos;
 
         _credit = transform.Find("Credit").gameObject;

@@ -45,10 +45,9 @@ public class GamenSukiruUpMangaer : MonoBehaviour
     public virtual void Awake()
     {
         int index = default;
-        int x = 0;
         // The panel is moved to x = 0 on load, whatever its position in the scene.
         var position = transform.localPosition;
-        position.x = x;
+        position.x = 0;
         transform.localPosition = position;
         _setumeiText = (UILabel) transform.Find("LabelSetumei").GetComponent(typeof(UILabel));
         _moneyManager = (MoneyManager) GameObject.Find("MoneyManager").GetComponent(typeof(MoneyManager));

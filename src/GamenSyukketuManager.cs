@@ -18,9 +18,8 @@ public class GamenSyukketuManager : MonoBehaviour
 
     public virtual void Awake()
     {
-        int x = 0;
         var position = transform.localPosition;
-        position.x = x;
+        position.x = 0;
         transform.localPosition = position;
         _pageUp = transform.Find("PageUp").gameObject;
         _pageUpS = (PageUp) transform.Find("PageUp").GetComponent(typeof(PageUp));

@@ -8,9 +8,8 @@ public class HelpManager : MonoBehaviour
     public void Awake()
     {
         // Moves the panel to x = 0 on wake, keeping y and z as placed in the editor.
-        int zero = 0;
         Vector3 _pos = transform.localPosition;
-        _pos.x = zero;
+        _pos.x = 0;
         transform.localPosition = _pos;
  
         _sprite = (UISprite)transform.Find("Haikei").GetComponent("UISprite");

@@ -90,9 +90,8 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
         _chkNowTime = new long[_seitoMax];
         _timeBar = (Bar)UnityEngine.GameObject.Find("TimeBar").GetComponent(typeof(Bar));
         _gamenSelectManagerObj = UnityEngine.GameObject.Find("GamenSelectManager").gameObject;
-        int posX = 0;
         UnityEngine.Vector3 pos = _gamenSelectManagerObj.transform.localPosition;
-        pos.x = posX;
+        pos.x = 0;
         _gamenSelectManagerObj.transform.localPosition = pos;
         _gamenSelectManager = (GamenSelectManager)_gamenSelectManagerObj.GetComponent(typeof(GamenSelectManager));
         _gamenSelectManagerObj.SetActive(false);

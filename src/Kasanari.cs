@@ -31,13 +31,9 @@ public class Kasanari : MonoBehaviour
 	private void changeZ()
 	{
 		float y = transform.localPosition.y;
-		float num = _kisoZ + (y + _bigY)
-							  * _haba;
-		float z = num;
+		float z = _kisoZ + (y + _bigY) * _haba;
 		Vector3 localPosition = transform.localPosition;
-		float num2;
-		localPosition.z = num2 = z;
-		Vector3 localPosition2;
-		transform.localPosition = localPosition2 = localPosition;
+		localPosition.z = z;
+		transform.localPosition = localPosition;
 	}
 }

@@ -13,7 +13,7 @@ public class LabelMoji : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		UILabel uILabel = (UILabel)GetComponent(typeof(UILabel));
-		uILabel.text = TextManger.Word(nam);
+		UILabel label = (UILabel)GetComponent(typeof(UILabel));
+		label.text = TextManger.Word(nam);
 	}
 }

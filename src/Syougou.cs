@@ -12,13 +12,11 @@ public class Syougou : MonoBehaviour {
     public void Awake()
     {
         // Centers the panel horizontally at start, keeping its y and z.
-        float lll = 0;
+        Vector3 position = transform.localPosition;
 
-        Vector3 vvv = transform.localPosition;
+        position.x = 0;
 
-        vvv.x = lll;
-
-        transform.localPosition = vvv;
+        transform.localPosition = position;
     }
 
     public void Update()

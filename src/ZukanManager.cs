@@ -27,12 +27,10 @@ public class ZukanManager : MonoBehaviour {
 		
 		// Resets the panel's x to 0 and keeps y and z, so the book opens centred whatever x it has
 		// in the scene.
-		float xyz = 0;
-		transform.localPosition = new Vector3(xyz, transform.localPosition.y, transform.localPosition.z);
+		transform.localPosition = new Vector3(0, transform.localPosition.y, transform.localPosition.z);
 		
 		_itemUpManagerObj = transform.Find("ItemUpManager").gameObject;
-		xyz = 0;
-		_itemUpManagerObj.transform.localPosition = new Vector3(xyz, _itemUpManagerObj.transform.localPosition.y, _itemUpManagerObj.transform.localPosition.z);
+		_itemUpManagerObj.transform.localPosition = new Vector3(0, _itemUpManagerObj.transform.localPosition.y, _itemUpManagerObj.transform.localPosition.z);
 		// The detail view starts hidden. btnSet shows it when a slot is tapped.
 		_itemUpManagerObj.SetActive(false);
 		_itemUpManager = (ItemUpManager)_itemUpManagerObj.GetComponent(typeof(ItemUpManager));
