@@ -33,15 +33,15 @@ public class CoinManagerEvent : MonoBehaviour {
 	}
 	
 	public void  CoinKieru ( GameObject coin  ){
-		int wid = _coinPut.length;
+		int num = _coinPut.length;
 		int i = 0;
 		while (true) {
-			if (i >= wid) {
+			if (i >= num) {
 				break;
 			}
 
-			GameObject son = (GameObject)_coinPut[i];
-			if (son == coin) {
+			GameObject obj = (GameObject)_coinPut[i];
+			if (obj == coin) {
 				AudioManager.Instance.PlaySE("se3");
 				// The coin leaves the list before it is destroyed, so CoinDestroy never finds it
 				// later.

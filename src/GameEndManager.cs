@@ -17,7 +17,7 @@ public class GameEndManager : MonoBehaviour
 	
 	private GameObject _seitoObj;
 	private UISprite _seitoSprite;
-	private UILabel _lbaleName;
+	private UILabel _labelName;
 	private UILabel _labelNam;
 	private UILabel _labelSinro;
 	private TenmetuSeito _tenmetuSeito;
@@ -38,7 +38,7 @@ public class GameEndManager : MonoBehaviour
 
 		_seitoObj = transform.Find("Seito").gameObject;
 		_seitoSprite = ((UISprite)transform.Find("Seito/Seito").GetComponent( typeof( UISprite ) ));
-		_lbaleName = ((UILabel)transform.Find("Seito/LabelName").GetComponent( typeof( UILabel ) ));
+		_labelName = ((UILabel)transform.Find("Seito/LabelName").GetComponent( typeof( UILabel ) ));
 		_labelNam = ((UILabel)transform.Find("Seito/LabelNam").GetComponent( typeof( UILabel ) ));
 		_labelSinro = ((UILabel)transform.Find("Seito/LabelSinro").GetComponent( typeof( UILabel ) ));
 		_seitoObj.SetActive(false);
@@ -141,7 +141,7 @@ public class GameEndManager : MonoBehaviour
 	{
 		_seitoSprite.spriteName = string.Empty;
 		_labelNam.text = string.Empty;
-		_lbaleName.text	= string.Empty;
+		_labelName.text	= string.Empty;
 		_labelSinro.text = string.Empty;
 		_sotugyouSprite.spriteName = string.Empty;
 		
@@ -169,7 +169,7 @@ public class GameEndManager : MonoBehaviour
 	
 	void seito_next3()
 	{
-		_lbaleName.text = SeitoLoadDate.Sei[DateManger.SeitoKihon[_hyoujiCnt,1]] + " " + SeitoLoadDate.Mei[DateManger.SeitoKihon[_hyoujiCnt,2]];
+		_labelName.text = SeitoLoadDate.Sei[DateManger.SeitoKihon[_hyoujiCnt,1]] + " " + SeitoLoadDate.Mei[DateManger.SeitoKihon[_hyoujiCnt,2]];
 		_tenmetuSeito.Syoki();
 	}
 	

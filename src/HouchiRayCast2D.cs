@@ -36,9 +36,9 @@ public class HouchiRayCast2D : MonoBehaviour {
 		if (hit_collider) {
 			// The point check confirms a collider is under the finger; the downward ray then finds
 			// which object to pass on.
-			RaycastHit2D  hit__s = Physics2D.Raycast(mousePosition, -Vector2.up);
-			if (hit__s) {
-				_houchiPutS.ObjHit(hit__s.collider.gameObject);
+			RaycastHit2D hit = Physics2D.Raycast(mousePosition, -Vector2.up);
+			if (hit) {
+				_houchiPutS.ObjHit(hit.collider.gameObject);
 			}
 		}
 	}

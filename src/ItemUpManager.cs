@@ -6,7 +6,7 @@ public class ItemUpManager : MonoBehaviour {
     private UILabel _textName;
     private UILabel _textSetumei;
     private ZukanLanguage _zukanLanguage;
-    private ZukanManager _zukanaManger;
+    private ZukanManager _zukanManager;
     private GameObject _LeftObj;
     private GameObject _RightObj;
     private UILabel _textPage;
@@ -23,7 +23,7 @@ public class ItemUpManager : MonoBehaviour {
         _textSetumei = (UILabel)transform.Find("TextSetumei").GetComponent(typeof(UILabel));
         _zukanLanguage = (ZukanLanguage)transform.parent.Find("ZukanLanguage").GetComponent(typeof(ZukanLanguage));
         // ZukanManager sits two levels up, under the grandparent.
-        _zukanaManger = (ZukanManager)transform.parent.parent.Find("ZukanManager").GetComponent(typeof(ZukanManager));
+        _zukanManager = (ZukanManager)transform.parent.parent.Find("ZukanManager").GetComponent(typeof(ZukanManager));
         _textPage = (UILabel)transform.Find("TextPage").GetComponent(typeof(UILabel));
         _LeftObj = transform.Find("BtnLeft").gameObject;
         _RightObj = transform.Find("BtnRight").gameObject;
@@ -50,9 +50,9 @@ public class ItemUpManager : MonoBehaviour {
     }
     
     private void pagePut() {
-        var s = DateManger.Zukan1Date[_itemBan];
+        var nin = DateManger.Zukan1Date[_itemBan];
         // A value of -1 marks a job not yet unlocked; it shows placeholder text and zero students.
-        if (s == -1) {
+        if (nin == -1) {
             _textName.text = ZukanLanguage.ItemName(-1);
             _textSetumei.text = _zukanLanguage.ItemSetumei(-1);
             _itemSprite.spriteName = "ItemQestion";
@@ -62,39 +62,39 @@ public class ItemUpManager : MonoBehaviour {
             _textName.text = ZukanLanguage.ItemName(_itemBan);
             _textSetumei.text = _zukanLanguage.ItemSetumei(_itemBan);
             _itemSprite.spriteName = "Item" + _itemBan;
-            var v = DateManger.Zukan1New[_itemBan];
-            if (v == 1) {
+            var newFlag = DateManger.Zukan1New[_itemBan];
+            if (newFlag == 1) {
                 // Viewing a page clears its new flag in memory only; it is saved in BtnOk.
                 DateManger.Zukan1New[_itemBan] = 0;
                 _newSprite.spriteName = "NEW";
             } else {
                 _newSprite.spriteName = string.Empty;
             }
-            _textNin.text = "この職業に就いた生徒 " + s + "人";
+            _textNin.text = "この職業に就いた生徒 " + nin + "人";
         }
         // Job 0 has no requirements; every other job must return a non-empty list from Syoku.
         if (_itemBan == 0) {
             _textJyouken.text = "特になし";
         } else {
-            bool o = false;
+            bool done = false;
             _textJyouken.text = string.Empty;
             // Syoku returns flat triples of skill index, threshold, and direction (1 = at least,
             // otherwise at most).
-            Array x = SeitoLoadDate.Syoku(_itemBan);
+            Array jyouken = SeitoLoadDate.Syoku(_itemBan);
             for (;;) {
-                _textJyouken.text = _textJyouken.text + (DateManger.SkiruMoji[((int)x[0])] + x[1]);
-                if (object.Equals(x[2], 1)) {
+                _textJyouken.text = _textJyouken.text + (DateManger.SkiruMoji[((int)jyouken[0])] + jyouken[1]);
+                if (object.Equals(jyouken[2], 1)) {
                     _textJyouken.text = _textJyouken.text + ("以上　↑" + "\n");
                 } else {
                     _textJyouken.text = _textJyouken.text + ("以下　↓" + "\n");
                 }
                 // Removes the triple just shown; a list whose length is not a multiple of three
                 // would fail on the next pass.
-                x.splice(0, 3);
-                if (x.length == 0) {
-                    o = true;
+                jyouken.splice(0, 3);
+                if (jyouken.length == 0) {
+                    done = true;
                 }
-                if (o) {
+                if (done) {
                     break;
                 }
             }
@@ -109,7 +109,7 @@ public class ItemUpManager : MonoBehaviour {
         _itemBan++;
         pagePut();
         btnRL_OnOff();
-        _zukanaManger.PageCntSet(_itemBan);
+        _zukanManager.PageCntSet(_itemBan);
     }
     
     public virtual void BtnL() {
@@ -117,7 +117,7 @@ public class ItemUpManager : MonoBehaviour {
         _itemBan--;
         pagePut();
         btnRL_OnOff();
-        _zukanaManger.PageCntSet(_itemBan);
+        _zukanManager.PageCntSet(_itemBan);
     }
     
     private void btnRL_OnOff() {
@@ -151,7 +151,7 @@ public class ItemUpManager : MonoBehaviour {
     /// closing.
     /// </summary>
     public virtual void BtnOk() {
-        _zukanaManger.pagePut();
+        _zukanManager.pagePut();
         DateManger.Zukan1NewSave();
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("se1");
         this.gameObject.SetActive(false);

@@ -15,34 +15,29 @@ public class MyFunction {
     /// element may stay put and the order is not uniformly distributed.
     /// </summary>
     public static int[] ShuffleIntAry(int[] ary) {
-        int a = 0;
-        int[] v = ary;
-        int x = v.Length;
-        for (; a < x; a = a + 1) {
-            var i = Random.Range(0, (ary).Length);
-            var n = Random.Range(0, (ary).Length);
-            var s = ary[i];
+        for (int pass = 0; pass < ary.Length; pass++) {
+            int i = Random.Range(0, ary.Length);
+            int n = Random.Range(0, ary.Length);
+            int temp = ary[i];
             ary[i] = ary[n];
-            ary[n] = s;
+            ary[n] = temp;
         }
         return ary;
     }
     
     public static Array ShuffleIntAry2(Array list) {
-        uint i = (uint)list.length;
-        Array n = list;
-        Debug.Log(n + "sList");
+        int i = list.length;
+        Debug.Log(list + "sList");
         // Fisher-Yates from the end: for index i the swap partner is drawn from 0..i, so every
         // slot is visited once.
         while (i-- != 0) {
-            uint y;
             // Int Range excludes the upper bound, so y stays within 0..i.
-            y = (uint)Random.Range(0, (int)(i + 1L));
-            var a = n[(int)i];
-            n[(int)i] = n[(int)y];
-            n[(int)y] = a;
+            int y = Random.Range(0, i + 1);
+            object a = list[i];
+            list[i] = list[y];
+            list[y] = a;
         }
-        return n;
+        return list;
     }
     
     /// <summary>
@@ -50,34 +45,34 @@ public class MyFunction {
     /// put a comma right after the minus sign.
     /// </summary>
     public static string Comma(int n) {
-        var i = n + string.Empty;
-        string s = null;
-        bool v = false;
-        // Leading group length: 7 digits gives x = 1 and y = 2 full groups.
-        var x = i.Length % 3;
-        var y = Mathf.Floor(i.Length / 3);
-        var z = 0;
-        if (i.Length > 3) {
-            if (x != 0) {
-                s = i.Substring(0, x) + ",";
+        var digits = n + string.Empty;
+        string result = null;
+        bool done = false;
+        // Leading group length: 7 digits gives lead = 1 and groups = 2 full groups.
+        var lead = digits.Length % 3;
+        var groups = Mathf.Floor(digits.Length / 3);
+        var group = 0;
+        if (digits.Length > 3) {
+            if (lead != 0) {
+                result = digits.Substring(0, lead) + ",";
             }
             for (;;) {
-                var a = z * 3 + x;
-                s = s + i.Substring(a, 3);
-                z++;
-                if (z == y) {
-                    v = true;
+                var start = group * 3 + lead;
+                result = result + digits.Substring(start, 3);
+                group++;
+                if (group == groups) {
+                    done = true;
                 } else {
-                    s = s + ",";
+                    result = result + ",";
                 }
-                if (v) {
+                if (done) {
                     break;
                 }
             }
         } else {
-            s = i;
+            result = digits;
         }
-        return s;
+        return result;
     }
     
     /// <summary>
@@ -85,13 +80,13 @@ public class MyFunction {
     /// padding when nam already has n or more digits.
     /// </summary>
     public static string SuujiZero(string name, int n, int nam) {
-        var v = name;
-        var a = nam + string.Empty;
-        var c = n - a.Length;
-        for (var i = 0; i < c; i = i + 1) {
-            v = v + "0";
+        var result = name;
+        var digits = nam + string.Empty;
+        var pad = n - digits.Length;
+        for (var i = 0; i < pad; i = i + 1) {
+            result = result + "0";
         }
-        v = v + nam;
-        return v;
+        result = result + nam;
+        return result;
     }
 }

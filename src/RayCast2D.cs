@@ -24,15 +24,14 @@ public class RayCast2D : MonoBehaviour {
     
     private void RayHit() {
         // Reads the mouse position, which Unity also sets from the first touch on mobile.
-        Vector2 o = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        var y = Physics2D.OverlapPoint(o);
-        var i = (bool)y;
-        if (i) {
+        Vector2 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        var overlap = Physics2D.OverlapPoint(point);
+        if ((bool)overlap) {
             // Casting downward from the touched point finds the first collider beneath it, usually
             // the one overlapped.
-            var a = Physics2D.Raycast(o, -Vector2.up);
-            if ((bool)a) {
-                a.collider.gameObject.SendMessage("ApplyDamage", SendMessageOptions.DontRequireReceiver);
+            var hit = Physics2D.Raycast(point, -Vector2.up);
+            if ((bool)hit) {
+                hit.collider.gameObject.SendMessage("ApplyDamage", SendMessageOptions.DontRequireReceiver);
             } else {
             }
         } else {

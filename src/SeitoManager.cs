@@ -67,14 +67,14 @@ public class SeitoManager : MonoBehaviour
         if(_seitoObjPre != null) Destroy(_seitoObjPre);
         
         int kaisou = DateManger.SeitoKihon[_objNam, 0];
-        GameObject www = prefabPut(kaisou);
-        GameObject hairetu = (GameObject)Instantiate(www);
+        GameObject prefab = prefabPut(kaisou);
+        GameObject seito = (GameObject)Instantiate(prefab);
             
-        hairetu.transform.parent = this.gameObject.transform;
+        seito.transform.parent = this.gameObject.transform;
         // Lowers the figure by 0.7 units under this object.
-        hairetu.transform.localPosition = new Vector3(0, -0.7f, 0);
-        _seitoObjPre = hairetu;
-        _ani = (Animator)hairetu.GetComponent(typeof(Animator));
+        seito.transform.localPosition = new Vector3(0, -0.7f, 0);
+        _seitoObjPre = seito;
+        _ani = (Animator)seito.GetComponent(typeof(Animator));
         
     }
 

@@ -15,10 +15,10 @@ public class TweetText : MonoBehaviour {
     /// <summary>
     /// Built once when the class loads from the static fields above, so field order matters.
     /// </summary>
-    public static string ao = tweetTitle + tweetAndroid + tweetiOS;
+    public static string Text = tweetTitle + tweetAndroid + tweetiOS;
     
     public virtual void test() {
-        // The posted text comes from DateManger.TweetText, not ao; it is URL-escaped because it
+        // The posted text comes from DateManger.TweetText, not Text; it is URL-escaped because it
         // contains newlines and non-ASCII text.
         Application.OpenURL("https://twitter.com/intent/tweet?text=" + WWW.EscapeURL(DateManger.TweetText));
     }
