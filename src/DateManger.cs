@@ -82,10 +82,10 @@ public class DateManger : MonoBehaviour {
 			// GetInt returns 0 when the key is missing, so a first run goes to Data_syoki.
 			int flag = PlayerPrefs.GetInt("flg");
 			
-			SeitoKihon		= (int[,])Array.CreateInstance(typeof(int), new int[]{SeitoMax, seitoKihonMax});
-			SeitoSukiru		= (int[,])Array.CreateInstance(typeof(int), new int[]{SeitoMax, SeitoSukiruMax});
-			JyugyouSukiru	= (int[,])Array.CreateInstance(typeof(int), new int[]{SeitoMax, SeitoSukiruMax});
-			SeitoHouchi		= (int[,])Array.CreateInstance(typeof(int), new int[]{SeitoMax, seitoHouchiMax});
+			SeitoKihon		= new int[SeitoMax, seitoKihonMax];
+			SeitoSukiru		= new int[SeitoMax, SeitoSukiruMax];
+			JyugyouSukiru	= new int[SeitoMax, SeitoSukiruMax];
+			SeitoHouchi		= new int[SeitoMax, seitoHouchiMax];
 			
 			if (flag == 1) {
 				data_load();

@@ -47,11 +47,7 @@ public class DateSaveLoad : MonoBehaviour
 	/// </summary>
 	public static int[,] Load_Int_2jigen(string moji, int gyo, int retu)
 	{
-		int[,] array = (int[,])Array.CreateInstance(typeof(int), new int[]
-		{
-			gyo,
-			retu
-		});
+		int[,] array = new int[gyo, retu];
 		for (int i = 0; i < gyo; i++)
 		{
 			for (int j = 0; j < retu; j++)
@@ -63,11 +59,7 @@ public class DateSaveLoad : MonoBehaviour
 
 	public static float[,] Load_Float_2jigen(string moji, int gyo, int retu)
 	{
-		float[,] array = (float[,])Array.CreateInstance(typeof(float), new int[]
-		{
-			gyo,
-			retu
-		});
+		float[,] array = new float[gyo, retu];
 		for (int i = 0; i < gyo; i++)
 		{
 			for (int j = 0; j < retu; j++)
@@ -79,11 +71,7 @@ public class DateSaveLoad : MonoBehaviour
 
 	public static string[,] Load_String_2jigen(string moji, int gyo, int retu)
 	{
-		string[,] array = (string[,])Array.CreateInstance(typeof(string), new int[]
-		{
-			gyo,
-			retu
-		});
+		string[,] array = new string[gyo, retu];
 		for (int i = 0; i < gyo; i++)
 		{
 			for (int j = 0; j < retu; j++)
@@ -163,11 +151,7 @@ public class DateSaveLoad : MonoBehaviour
 	/// </summary>
 	public static int[,] Syoki_Int_2jigen(string moji, int gyo, int retu)
 	{
-		int[,] array = (int[,])Array.CreateInstance(typeof(int), new int[]
-		{
-			gyo,
-			retu
-		});
+		int[,] array = new int[gyo, retu];
 		for (int i = 0; i < gyo; i++)
 		{
 			for (int j = 0; j < retu; j++) array[i, j] = 0;

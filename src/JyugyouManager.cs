@@ -117,7 +117,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
         _kokubanManager.Syoki();
         // Allocated here so Update has an array before a lesson starts; syokiSet or dateTimeLoad
         // replace it.
-        _seitoTaido = (int[,])System.Array.CreateInstance(typeof(int), new int[] { _seitoMax, 3 });
+        _seitoTaido = new int[_seitoMax, 3];
         // JyugyouNow[0] == 1 means a lesson was running when the game last closed, so its clock
         // and pupil state are restored and the missed time is replayed.
         if (DateManger.JyugyouNow[0] == 1)
