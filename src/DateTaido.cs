@@ -4,7 +4,7 @@ using UnityScript.Lang;
 [System.Serializable]
 public class DateTaido
 {
-    private static int _seitoMax = 15;
+    private static int _seitoMax = DateManger.SeitoMax;
     private static int _taidoMax = 3;
 
     public static int[,] TaidoSet()

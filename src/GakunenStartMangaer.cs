@@ -21,7 +21,7 @@ public class GakunenStartMangaer : MonoBehaviour
 		int[] kamoku = {1,2,3,4,5,6,7,0,0,0,0,0,0,0,0};
 		
 		kamoku = MyFunction.ShuffleIntAry(kamoku);
-		for(int i = 0;i < 15;i++){
+		for(int i = 0;i < DateManger.SeitoMax;i++){
 			DateManger.SeitoKihon[i,6] = kamoku[i];
 		}
 	}

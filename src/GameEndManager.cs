@@ -9,7 +9,7 @@ public class GameEndManager : MonoBehaviour
 	/// </summary>
 	private float _s = 1;
 	private int _move;
-	private int[] _henka = new int[15];
+	private int[] _henka = new int[DateManger.SeitoMax];
 	
 	private Vector3 _target;
 	private GameObject _targetObj;
@@ -182,7 +182,7 @@ public class GameEndManager : MonoBehaviour
 		_labelSinro.text = "その後 " + "[F67070]" + ZukanLanguage.ItemName(henka) + "[-]" + " となった";
 		
 		// Shows exactly 15 students, indexes 0 to 14, matching the size of _henka.
-		if(_hyoujiCnt < 14){
+		if(_hyoujiCnt < DateManger.SeitoMax - 1){
 			_hyoujiCnt ++;
 			Invoke("hyoujiSyoki",(4  / _s));
 		}else{

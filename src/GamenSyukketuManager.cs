@@ -13,7 +13,7 @@ public class GamenSyukketuManager : MonoBehaviour
     public GamenSyukketuManager()
     {
         // Fifteen rows; it must match the number of Meibo children and the Btn0 to Btn14 handlers.
-        _seitoMax = 15;
+        _seitoMax = DateManger.SeitoMax;
     }
 
     public virtual void Awake()

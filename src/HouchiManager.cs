@@ -68,16 +68,16 @@ public class HouchiManager : MonoBehaviour {
 	private void  timeKeika (){
 		long keikaTimeMill = System.DateTime.Now.Ticks;
 		// DateTime ticks are 100 ns, so dividing by 10,000,000 gives whole seconds.
-		_keikaTimeCnt = (keikaTimeMill - _timeMae) / 10000000;// Ticks / 10000000 = 秒
+		_keikaTimeCnt = (keikaTimeMill - _timeMae) / TimeSpan.TicksPerSecond;// Ticks / 10000000 = 秒
 
 		if (_keikaTimeCnt >= _keikaTimeMax) {
 			if (_objCnt < _objMax) {// 配置してなかったら配置
 				// 消費した時間分開始時間をズラす ( - keikaTimeMax)
 				long time;
-				time = _keikaTimeMax * 10000000L;
+				time = _keikaTimeMax * TimeSpan.TicksPerSecond;
 				_timeMae = _timeMae + time;
 				objPlus();
-				_keikaTimeCnt = (keikaTimeMill - _timeMae) / 10000000;// Ticks / 10000000 = 秒
+				_keikaTimeCnt = (keikaTimeMill - _timeMae) / TimeSpan.TicksPerSecond;// Ticks / 10000000 = 秒
 				
 			} else {// 最大だったら開始時間を現在の時間にする
 				// While all slots are full, time is not banked; the next item comes a full
@@ -112,7 +112,7 @@ public class HouchiManager : MonoBehaviour {
 	/// </summary>
 	private void  itemLoadKeikaSet ( long oldTicks  ){
 		long keikaTimeMill = System.DateTime.Now.Ticks;
-		long tikan = (keikaTimeMill - oldTicks) / 10000000;// Ticks / 10000000 = 秒
+		long tikan = (keikaTimeMill - oldTicks) / TimeSpan.TicksPerSecond;// Ticks / 10000000 = 秒
 		
 		bool end = false;
 		while (true) {
@@ -135,12 +135,12 @@ public class HouchiManager : MonoBehaviour {
 			}
 		}
 		// Backdates the start by the unspent seconds so the running timer credits them.
-		_timeMae = keikaTimeMill - tikan * 10000000;
+		_timeMae = keikaTimeMill - tikan * TimeSpan.TicksPerSecond;
 	}
 		
 	private void  loadPut (){
 		// ソートにそって配置
-		for (int i = 0; 5 > i; ++i) {
+		for (int i = 0; _objMax > i; ++i) {
 			// A kind of zero marks an empty slot.
 			if (_namOBJ[i] != 0) {// なんか指定あったら配置
 				_objCnt++;
@@ -155,7 +155,7 @@ public class HouchiManager : MonoBehaviour {
 		MyFunction.ShuffleIntAry(_objBan);
 		
 		// 空きゲームオブジェクト配置ナンバーを調べて配置
-		for (int i = 0; 5 > i; ++i) {
+		for (int i = 0; _objMax > i; ++i) {
 			int table = _objBan[i];
 			if (null == (GameObject)_putOBJ[table]) {// 変数にゲームオブジェクトが入ってなかったら
 				_objCnt++;
@@ -204,7 +204,7 @@ public class HouchiManager : MonoBehaviour {
 	}
 
 	public void  ObjHit ( GameObject obj  ){
-		for (int i = 0; 5 > i; ++i) {
+		for (int i = 0; _objMax > i; ++i) {
 			// Only objects held in a slot count as hits; anything else the ray strikes is ignored.
 			if (_putOBJ[i] == obj) {
 				_objCnt--;

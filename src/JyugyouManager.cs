@@ -279,7 +279,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
             // Staggers pupils by 0 to 7 whole seconds so they do not all act on the same frame; 1
             // second is 10,000,000 ticks.
             randSec = UnityEngine.Random.Range(0, 8);
-            offset = randSec * 10000000L;
+            offset = randSec * TimeSpan.TicksPerSecond;
             _chkNowTime[ban] = nowTicks - offset;
         }
         _seitoTaido = DateTaido.TaidoSet();
@@ -329,13 +329,13 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
                 {
                     // Whole seconds since this pupil last acted; for example 25 seconds gives 25,
                     // so two actions run and the check time advances by 20 seconds.
-                    int keika = (int)((newTicks - chkTime) / 10000000L);
+                    int keika = (int)((newTicks - chkTime) / TimeSpan.TicksPerSecond);
                     if (keika >= _akiTime)
                     {
                         seitoPut(ban, genzai);
                         // Advances by exactly one interval, not to now, so leftover seconds count
                         // toward the next action and a long gap runs several actions in this loop.
-                        _chkNowTime[ban] = chkTime + _akiTime * 10000000;
+                        _chkNowTime[ban] = chkTime + _akiTime * TimeSpan.TicksPerSecond;
                     }
                     else done = true;
                 }
@@ -535,12 +535,12 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
     private long jyugyouTime()
     {
         long nowTicks = System.DateTime.Now.Ticks;
-        int keika = (int)((nowTicks - _jyugyouStartTime) / 10000000L);
+        int keika = (int)((nowTicks - _jyugyouStartTime) / TimeSpan.TicksPerSecond);
         // Once past the end, time is pinned to exactly 90 seconds after the start so replayed
         // actions never run past the lesson's end.
         if (keika > _jyugyouEndTime)
         {
-            nowTicks = _jyugyouStartTime + _jyugyouEndTime * 10000000L;
+            nowTicks = _jyugyouStartTime + _jyugyouEndTime * TimeSpan.TicksPerSecond;
             JyugyouMove = false;
             DateManger.JyugyouNow[0] = 0;
             DateManger.JyugyouNowSave();

@@ -9,8 +9,8 @@ using System;
 public class PageUp : MonoBehaviour
 {
     //内部
-    private int _sukiruMax = 8;
-    private int _seitoMax = 15;
+    private int _sukiruMax = DateManger.SeitoSukiruMax;
+    private int _seitoMax = DateManger.SeitoMax;
     /// <summary>
     /// Sized 8 to match _sukiruMax; raising the count without resizing these arrays throws in
     /// barSet.
