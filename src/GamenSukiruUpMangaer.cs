@@ -121,9 +121,6 @@ public class GamenSukiruUpMangaer : MonoBehaviour
             _lv[i].text = "LV:★★★";
             _nedan[i] = 0;
         }
-        else
-        {
-        }
     }
 
     private void btnSet(int n)

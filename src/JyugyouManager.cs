@@ -387,7 +387,6 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
             else ugoki = 22;
             ParameSet(n, ani, ugoki);
         }
-        else { }
         _seitoManager[n].SeitoUgoki(ugoki, ani);
     }
 
@@ -487,7 +486,6 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
                     if (kamoku == 6) value = (int)(value * (2 * bairitsu));
                     list.push(6, value);
                 }
-                else { }
             }
             else if (seitoType == 1) list.push(kamoku, lvValue * bairitsu);
             else if (seitoType == 3 && kamoku == 1) list.push(kamoku, lvValue * 2 * bairitsu);

@@ -37,7 +37,6 @@ public class KyoshituHaikei : UnityEngine.MonoBehaviour
             if (gakki == 1) _kokubanSprite.sprite = Moji1;
             else if (gakki == 2) _kokubanSprite.sprite = Moji2;
             else if (gakki == 3) _kokubanSprite.sprite = Moji3;
-            else { }
         }
         else if (kamoku == 2)
         {
@@ -49,6 +48,5 @@ public class KyoshituHaikei : UnityEngine.MonoBehaviour
             _sprite.sprite = Hai3;
             _kokubanSprite.sprite = null;
         }
-        else { }
     }
 }

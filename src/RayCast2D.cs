@@ -32,9 +32,7 @@ public class RayCast2D : MonoBehaviour {
             var hit = Physics2D.Raycast(point, -Vector2.up);
             if ((bool)hit) {
                 hit.collider.gameObject.SendMessage("ApplyDamage", SendMessageOptions.DontRequireReceiver);
-            } else {
             }
-        } else {
         }
     }
 }

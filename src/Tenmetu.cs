@@ -49,10 +49,8 @@ public class Tenmetu : MonoBehaviour {
                         _tenmetuMove = false;
                         this.gameObject.renderer.enabled = false;
                     }
-                } else {
                 }
             }
-        } else {
         }
     }
 }

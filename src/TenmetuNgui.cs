@@ -73,10 +73,8 @@ public class TenmetuNgui : MonoBehaviour {
                         _tenmetuMove = false;
                         _sprite.spriteName = string.Empty;
                     }
-                } else {
                 }
             }
-        } else {
         }
     }
 }

@@ -22,9 +22,7 @@ public class TimerCnt1 : MonoBehaviour {
         if (_lootMove) {
             if (_timeMove) {
                 timeCnt();
-            } else {
             }
-        } else {
         }
     }
     
