@@ -4,8 +4,6 @@ using UnityEngine;
 [Serializable]
 public class AndroidExit : MonoBehaviour
 {
-	public AndroidExit() { }
-
 	public virtual void Update()
 	{
 		// GetKey is true for every frame the key is held, and only on Android does it quit the

@@ -4,8 +4,6 @@ using UnityEngine;
 [Serializable]
 public class Bar : MonoBehaviour
 {
-	public Bar() { }
-
 	private GameObject _objBar;
 
 	private float _memori_up;

@@ -4,8 +4,6 @@ using UnityEngine;
 [Serializable]
 public class BarMove : MonoBehaviour
 {
-	public BarMove() { }
-
 	private GameObject _objBar;
 
 	private float _memori_up;

@@ -5,8 +5,6 @@ using UnityScript.Lang;
 [Serializable]
 public class CursorChk : MonoBehaviour
 {
-	public CursorChk() { }
-
 	/// <summary>
 	/// Only the first touch moves the object. Both Began and Moved track the finger; Ended leaves
 	/// it where it was.

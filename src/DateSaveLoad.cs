@@ -4,8 +4,6 @@ using UnityEngine;
 [Serializable]
 public class DateSaveLoad : MonoBehaviour
 {
-	public DateSaveLoad() { }
-
 	public virtual void Start() { }
 
 	public virtual void Update() { }

@@ -6,8 +6,6 @@ public class LabelMoji : MonoBehaviour
 {
 	public int nam = default(int);
 
-	public LabelMoji() { }
-
 	/// <summary>
 	/// Text comes from TextManger.Word using the number set in the inspector, not from Language.
 	/// </summary>

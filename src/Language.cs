@@ -9,8 +9,6 @@ using UnityScript.Lang;
 [Serializable]
 public class Language : MonoBehaviour
 {
-	public Language() { }
-
 	[NonSerialized]
 	public static int Ward;
 

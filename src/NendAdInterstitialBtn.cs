@@ -4,8 +4,6 @@ using UnityEngine;
 [Serializable]
 public class NendAdInterstitialBtn : MonoBehaviour
 {
-	public NendAdInterstitialBtn() { }
-
 	/// <summary>
 	/// Opens the DateManger.WallAndroid address in the external browser or app, not inside the
 	/// game.

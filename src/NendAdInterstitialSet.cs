@@ -4,8 +4,6 @@ using UnityEngine;
 [Serializable]
 public class NendAdInterstitialSet : MonoBehaviour
 {
-	public NendAdInterstitialSet() { }
-
 	/// <summary>
 	/// Asks nend to load an interstitial once, when this object starts; it does not show one.
 	/// </summary>

@@ -5,10 +5,6 @@ using System;
 public class SeitoLoadDate
 {
     
-    public SeitoLoadDate()
-    {
-    }
-    
     /// <summary>
     /// Sei and Mei hold 31 entries each, one more than this value.
     /// </summary>

@@ -9,10 +9,6 @@ public class SukiruPut : MonoBehaviour
     private GameObject _preSukiruDownPre;
     private GameObject _NguiGamen;
 
-    public SukiruPut()
-    {
-    }
-
     public void Awake() 
     {
         _preSukiruUpPre = (GameObject)Resources.Load("Prefab/Game/SukiruUp");

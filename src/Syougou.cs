@@ -4,11 +4,6 @@ using System;
 [Serializable]
 public class Syougou : MonoBehaviour {
 
-    public Syougou()
-    {
-
-    }
-
     public void Awake()
     {
         // Centers the panel horizontally at start, keeping its y and z.

@@ -4,11 +4,6 @@ using UnityEngine;
 [Serializable]
 public class TextManger : MonoBehaviour {
 
-    public TextManger()
-    {
-        
-    }
-
     //日本語か英語か
     [NonSerialized]
     private static int _gengo = 1;

@@ -4,8 +4,6 @@ using UnityEngine;
 [Serializable]
 public class Word : MonoBehaviour
 {
-	public Word() { }
-
 	/// <summary>
 	/// Takes the label number from the object's name after the first underscore, so "Label_12"
 	/// shows Gengo(12). A name with no underscore throws on parts[1].
