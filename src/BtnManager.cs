@@ -19,10 +19,10 @@ public class BtnManager : MonoBehaviour
 
     public void Awake()
     {
-        _syukketuObj = GameObject.Find("GamenSyukketuManager").gameObject;
-        _nisshiObj = GameObject.Find("GamenNisshi").gameObject;
-        _zukanManager = GameObject.Find("ZukanManager").gameObject;
-        _gamenSukiruUpMangaer = GameObject.Find("GamenSukiruUpMangaer").gameObject;
+        _syukketuObj = GameObject.Find("GamenSyukketuManager");
+        _nisshiObj = GameObject.Find("GamenNisshi");
+        _zukanManager = GameObject.Find("ZukanManager");
+        _gamenSukiruUpMangaer = GameObject.Find("GamenSukiruUpMangaer");
         _gamenSukiruUpMangaerS = (GamenSukiruUpMangaer)_gamenSukiruUpMangaer.GetComponent(typeof(GamenSukiruUpMangaer));
         // Panels are found while still active, then hidden. GameObject.Find cannot locate them
         // once they are inactive.

@@ -56,7 +56,7 @@ public class EventManager : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		_btnOsuObj = GameObject.Find("ButtonOsu").gameObject;
+		_btnOsuObj = GameObject.Find("ButtonOsu");
 		_btnOsuLabel = ((UILabel)GameObject.Find("Label").GetComponent( typeof( UILabel ) ));
 		_pointLabel = ((UILabel)GameObject.Find("KurasuJibun/PointLabel").GetComponent( typeof( UILabel ) ));
 		_sukiruLabel = ((UILabel)GameObject.Find("KurasuJibun/SukiruLabel").GetComponent( typeof( UILabel ) ));
@@ -65,8 +65,8 @@ public class EventManager : MonoBehaviour
 		_jibun_barS = ((BarMove)GameObject.Find("KurasuJibun/PreBar").GetComponent( typeof( BarMove ) ));
 		_teki_barS = ((BarMove)GameObject.Find("KurasuTeki/PreBar").GetComponent( typeof( BarMove ) ));
 		
-		_kurasuJibun = GameObject.Find("KurasuJibun/Sprite").gameObject;
-		_kurasuTeki = GameObject.Find("KurasuTeki/Sprite").gameObject;
+		_kurasuJibun = GameObject.Find("KurasuJibun/Sprite");
+		_kurasuTeki = GameObject.Find("KurasuTeki/Sprite");
 
 		_targetJibun = _kurasuJibun.transform.localPosition;
 		_targetTeki = _kurasuTeki.transform.localPosition;
@@ -81,7 +81,7 @@ public class EventManager : MonoBehaviour
 
 		_rankLabel = ((UILabel)GameObject.Find("Rank").GetComponent( typeof( UILabel ) ));
 		
-		_btnEnd = GameObject.Find("ButtonEnd").gameObject;
+		_btnEnd = GameObject.Find("ButtonEnd");
 		
 		_kurasuTekiSprite = ((UISprite)GameObject.Find("KurasuTeki/Sprite").GetComponent( typeof( UISprite ) ));
 		_kurasuJibunSprite = ((UISprite)GameObject.Find("KurasuJibun/Sprite").GetComponent( typeof( UISprite ) ));

@@ -89,7 +89,7 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
         _sukiruPut = (SukiruPut)GetComponent(typeof(SukiruPut));
         _chkNowTime = new long[_seitoMax];
         _timeBar = (Bar)UnityEngine.GameObject.Find("TimeBar").GetComponent(typeof(Bar));
-        _gamenSelectManagerObj = UnityEngine.GameObject.Find("GamenSelectManager").gameObject;
+        _gamenSelectManagerObj = UnityEngine.GameObject.Find("GamenSelectManager");
         UnityEngine.Vector3 pos = _gamenSelectManagerObj.transform.localPosition;
         pos.x = 0;
         _gamenSelectManagerObj.transform.localPosition = pos;
@@ -100,10 +100,10 @@ public class JyugyouManager : UnityEngine.MonoBehaviour
         _coinManager = (CoinManager)transform.Find("CoinManager").GetComponent(typeof(CoinManager));
         _moneyManager = (MoneyManager)UnityEngine.GameObject.Find("MoneyManager").GetComponent(typeof(MoneyManager));
         _kokubanManager = (KokubanManager)UnityEngine.GameObject.Find("KokubanManager").GetComponent(typeof(KokubanManager));
-        _helpObj = UnityEngine.GameObject.Find("HelpManager").gameObject;
+        _helpObj = UnityEngine.GameObject.Find("HelpManager");
         _helpManager = (HelpManager)_helpObj.GetComponent(typeof(HelpManager));
         _helpObj.SetActive(false);
-        _btn_Koukoku = UnityEngine.GameObject.Find("Btn_Koukoku").gameObject;
+        _btn_Koukoku = UnityEngine.GameObject.Find("Btn_Koukoku");
         _btn_KoukokuS = (Btn_Koukoku)_btn_Koukoku.GetComponent(typeof(Btn_Koukoku));
         _btn_Koukoku.SetActive(false);
         _labelAuto = (UILabel)UnityEngine.GameObject.Find("LabelAuto").GetComponent(typeof(UILabel));

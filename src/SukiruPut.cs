@@ -13,7 +13,7 @@ public class SukiruPut : MonoBehaviour
     {
         _preSukiruUpPre = (GameObject)Resources.Load("Prefab/Game/SukiruUp");
         _preSukiruDownPre = (GameObject)Resources.Load("Prefab/Game/SukiruDown");
-        _NguiGamen = GameObject.FindWithTag("NguiGamera").gameObject;
+        _NguiGamen = GameObject.FindWithTag("NguiGamera");
     }
 
     public void Update () 
