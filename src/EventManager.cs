@@ -305,7 +305,7 @@ public class EventManager : MonoBehaviour
 			break;
 		}
 		
-		int coin = (int)Random.Range(min,max);
+		int coin = Random.Range(min,max);
 		
 		// The finishing blow pays double.
 		if(_sukiruCntTeki == 0)

@@ -73,9 +73,7 @@ public class HouchiManager : MonoBehaviour {
 		if (_keikaTimeCnt >= _keikaTimeMax) {
 			if (_objCnt < _objMax) {// 配置してなかったら配置
 				// 消費した時間分開始時間をズラす ( - keikaTimeMax)
-				long time;
-				time = _keikaTimeMax * TimeSpan.TicksPerSecond;
-				_timeMae = _timeMae + time;
+				_timeMae = _timeMae + _keikaTimeMax * TimeSpan.TicksPerSecond;
 				objPlus();
 				_keikaTimeCnt = (keikaTimeMill - _timeMae) / TimeSpan.TicksPerSecond;// Ticks / 10000000 = 秒
 				
@@ -172,8 +170,7 @@ public class HouchiManager : MonoBehaviour {
 	}
 
 	private void  objPut (int n ){
-		GameObject prefab;
-		prefab = objSyurui(n);
+		GameObject prefab = objSyurui(n);
 		// ゲームオブジェクトを配置してプレハブを生成、生成したゲームオブジェクトを保存
 		GameObject obj = (GameObject)(UnityEngine.Object.Instantiate(prefab, new Vector3(_zaX[n], _zaY[n], 10), Quaternion.identity));
 		_putOBJ[n] = obj;

@@ -40,8 +40,7 @@ public class TimerCnt1 : MonoBehaviour {
     
     private void hyouji() {
         // Formats as mm:ss, e.g. 180s gives "03:00" and 65.7s gives "01:05".
-        string i = string.Format("{0:00}:{1:00}", Mathf.Floor(_timer / 60), Mathf.Floor(_timer % 60));
-        _label.text = i;
+        _label.text = string.Format("{0:00}:{1:00}", Mathf.Floor(_timer / 60), Mathf.Floor(_timer % 60));
     }
     
     private void timeEnd() {
